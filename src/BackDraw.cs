@@ -1,7 +1,6 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 
@@ -113,7 +112,7 @@ namespace Solronor
                     a--;
                 }
 
-                backColor = new Color(0, 0, 0, (byte)(a));
+                backColor = new Color(0, 0, 0, (int)(byte)(a));
             }
 
             // The image is drawn in white, so backColor is computed but not applied here.

@@ -51,6 +51,8 @@ namespace Solronor
 
         public Game1()
         {
+            // .NET has Shift_JIS (save_data.csv, asr.txt) only once the code pages are registered.
+            System.Text.Encoding.RegisterProvider(System.Text.CodePagesEncodingProvider.Instance);
             graphics = new GraphicsDeviceManager(this);
             Content.RootDirectory = "Content";       
             this.IsMouseVisible = true; //マウスの表示 true or false
@@ -325,11 +327,11 @@ namespace Solronor
                         break;
 
                     case 60://何らかの形でステージクリア
-                        // A cleared editor test returns straight to the editor without clear
-                        // screen or record saving.
+                        // A cleared editor test returns to the editor, through 998 so the painted
+                        // map comes back, without clear screen or record saving.
                         if (STAGECHOOSE.cursor == 999)
                         {
-                            mainstep = 1000;
+                            mainstep = 998;
                             redo = true;
                             break;
                         }

@@ -103,7 +103,7 @@ namespace Solronor
             spriteBatch.Draw(BACKDRAW.backImg, new Vector2(0, 0), Color.White);//背景
             // A translucent black layer (alpha 110) dims the background behind the board. The 1.28
             // scale stretches whiteBoard to cover the screen.
-            spriteBatch.Draw(BLACKOUT.whiteBoard, new Vector2(0, 0), null, new Color((byte)(0), (byte)(0), (byte)(0), 110), 0f, new Vector2(0, 0), new Vector2(1.28f, 1.28f), SpriteEffects.None, 0.0f);
+            spriteBatch.Draw(BLACKOUT.whiteBoard, new Vector2(0, 0), null, new Color((int)(byte)(0), (int)(byte)(0), (int)(byte)(0), 110), 0f, new Vector2(0, 0), new Vector2(1.28f, 1.28f), SpriteEffects.None, 0.0f);
 
             spriteBatch.Draw(makimonoImg, new Vector2(180, 445), null, Color.White, 0f, new Vector2(0, 0), new Vector2(0.8f, 0.8f), SpriteEffects.None, 0.0f);
 

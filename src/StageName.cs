@@ -41,7 +41,7 @@ namespace Solronor
                     {
                         blackLevel = 255;
                     }
-                    deleteColor = new Color(255, 255, 255, (byte)blackLevel);
+                    deleteColor = new Color(255, 255, 255, (int)(byte)blackLevel);
                     if (Cnt > 800)
                     {
                         antenstep = false;
@@ -51,7 +51,7 @@ namespace Solronor
                 case 2:
                     // blackLevel starts at 255 from phase 1, so fading out takes 32 frames.
                     blackLevel -= 8;
-                    deleteColor = new Color(255, 255, 255, (byte)blackLevel);
+                    deleteColor = new Color(255, 255, 255, (int)(byte)blackLevel);
                     if (blackLevel <= 0)
                     {
                         blackLevel = 0;

@@ -63,7 +63,7 @@ namespace Solronor
 			this.guideCnt++;
 			if (this.guidestep == 0)
 			{
-				this.sosaZColor = new Color(byte.MaxValue, byte.MaxValue, byte.MaxValue, 110);
+				this.sosaZColor = new Color((int)byte.MaxValue, (int)byte.MaxValue, (int)byte.MaxValue, 110);
 				// Clears all seven flags because scene 1 uses every guideOnlyImg slot.
 				for (int i = 0; i < 7; i++)
 				{
@@ -173,7 +173,7 @@ namespace Solronor
 				}
 				break;
 			case 401:
-				this.sosaZColor = new Color(byte.MaxValue, byte.MaxValue, byte.MaxValue, 110);
+				this.sosaZColor = new Color((int)byte.MaxValue, (int)byte.MaxValue, (int)byte.MaxValue, 110);
 				this.guideanime[0] = 4f;
 				this.guideanime[1] = 4f;
 				if (this.guideCnt > 40)
@@ -210,7 +210,7 @@ namespace Solronor
 				}
 				break;
 			case 404:
-				this.sosaZColor = new Color(byte.MaxValue, byte.MaxValue, byte.MaxValue, 110);
+				this.sosaZColor = new Color((int)byte.MaxValue, (int)byte.MaxValue, (int)byte.MaxValue, 110);
 				this.guideanime[0] = 4f;
 				this.guideanime[1] = 4f;
 				if (this.guideCnt > 50)
@@ -301,7 +301,7 @@ namespace Solronor
 				}
 				break;
 			case 12:
-				this.sosaZColor = new Color(byte.MaxValue, byte.MaxValue, byte.MaxValue, 110);
+				this.sosaZColor = new Color((int)byte.MaxValue, (int)byte.MaxValue, (int)byte.MaxValue, 110);
 				this.guideOnlyFlag[5] = false;
 				this.guideOnlyFlag[0] = true;
 				this.guideY[0] = 240f;
@@ -423,7 +423,7 @@ namespace Solronor
 			this.guideCnt++;
 			if (this.guidestep == 0)
 			{
-				this.sosaZColor = new Color(byte.MaxValue, byte.MaxValue, byte.MaxValue, 110);
+				this.sosaZColor = new Color((int)byte.MaxValue, (int)byte.MaxValue, (int)byte.MaxValue, 110);
 				for (int i = 0; i < 7; i++)
 				{
 					this.guideOnlyFlag[i] = false;
@@ -493,7 +493,7 @@ namespace Solronor
 			// and slot 1 from 390 to 592, so they end on swapped sides at the raised height from
 			// step 3.
 			case 5:
-				this.sosaZColor = new Color(byte.MaxValue, byte.MaxValue, byte.MaxValue, 100);
+				this.sosaZColor = new Color((int)byte.MaxValue, (int)byte.MaxValue, (int)byte.MaxValue, 100);
 				this.guideOnlyFlag[2] = false;
 				this.guideX[0] -= 2f;
 				this.guideX[1] += 2f;
@@ -674,7 +674,7 @@ namespace Solronor
 				this.guidestep = 5;
 				break;
 			case 5:
-				this.sosaZColor = new Color(byte.MaxValue, byte.MaxValue, byte.MaxValue, 110);
+				this.sosaZColor = new Color((int)byte.MaxValue, (int)byte.MaxValue, (int)byte.MaxValue, 110);
 				this.guideanime[0] = 13f;
 				this.guideX[0] += 2f;
 				this.guideVY[0] += 0.6f;
@@ -800,7 +800,7 @@ namespace Solronor
 			{
 				this.SpinSwap = 0;
 				this.SpinR = 61;
-				this.sosaZColor = new Color(byte.MaxValue, byte.MaxValue, byte.MaxValue, 110);
+				this.sosaZColor = new Color((int)byte.MaxValue, (int)byte.MaxValue, (int)byte.MaxValue, 110);
 				for (int i = 0; i < 3; i++)
 				{
 					this.guideOnlyColor[i] = new Color(byte.MaxValue, byte.MaxValue, byte.MaxValue);
@@ -935,7 +935,7 @@ namespace Solronor
 				break;
 			}
 			case 6:
-				this.sosaZColor = new Color(byte.MaxValue, byte.MaxValue, byte.MaxValue, 110);
+				this.sosaZColor = new Color((int)byte.MaxValue, (int)byte.MaxValue, (int)byte.MaxValue, 110);
 				this.guideanime[0] = 13f;
 				this.guideanime[1] = 13f;
 				this.guideVY[0] += 0.6f;
@@ -994,7 +994,7 @@ namespace Solronor
 			this.guideCnt++;
 			if (this.guidestep == 0)
 			{
-				this.sosaZColor = new Color(byte.MaxValue, byte.MaxValue, byte.MaxValue, 110);
+				this.sosaZColor = new Color((int)byte.MaxValue, (int)byte.MaxValue, (int)byte.MaxValue, 110);
 				for (int i = 0; i < 3; i++)
 				{
 					this.guideOnlyColor[i] = new Color(byte.MaxValue, byte.MaxValue, byte.MaxValue);
@@ -1074,7 +1074,7 @@ namespace Solronor
 				}
 				break;
 			case 5:
-				this.sosaZColor = new Color(byte.MaxValue, byte.MaxValue, byte.MaxValue, 110);
+				this.sosaZColor = new Color((int)byte.MaxValue, (int)byte.MaxValue, (int)byte.MaxValue, 110);
 				this.sosaRL = 0;
 				this.guideanime[0] = 4f;
 				if (this.guideCnt > 120)
@@ -1090,7 +1090,7 @@ namespace Solronor
 			this.guideCnt++;
 			if (this.guidestep == 0)
 			{
-				this.sosaZColor = new Color(byte.MaxValue, byte.MaxValue, byte.MaxValue, 110);
+				this.sosaZColor = new Color((int)byte.MaxValue, (int)byte.MaxValue, (int)byte.MaxValue, 110);
 				for (int i = 0; i < 3; i++)
 				{
 					this.guideOnlyColor[i] = new Color(byte.MaxValue, byte.MaxValue, byte.MaxValue);
@@ -1151,7 +1151,7 @@ namespace Solronor
 				}
 				break;
 			case 4:
-				this.sosaZColor = new Color(byte.MaxValue, byte.MaxValue, byte.MaxValue, 110);
+				this.sosaZColor = new Color((int)byte.MaxValue, (int)byte.MaxValue, (int)byte.MaxValue, 110);
 				this.guideY[1] += 6.4f;
 				// guideY[1] lowers the top three blocks by 6.4 per frame. After the four frames of
 				// this step it reaches 25.6, one grid step, and the clamp keeps float error from
@@ -1210,7 +1210,7 @@ namespace Solronor
 			this.guideCnt++;
 			if (this.guidestep == 0)
 			{
-				this.sosaZColor = new Color(byte.MaxValue, byte.MaxValue, byte.MaxValue, 110);
+				this.sosaZColor = new Color((int)byte.MaxValue, (int)byte.MaxValue, (int)byte.MaxValue, 110);
 				for (int i = 0; i < 7; i++)
 				{
 					this.guideOnlyFlag[i] = false;
@@ -1379,7 +1379,7 @@ namespace Solronor
 			}
 			spriteBatch.Draw(PAUSE.pauseLine, new Vector2(60f, 400f), null, Color.Yellow, 0f, new Vector2(0f, 0f), new Vector2(1f, 1f), SpriteEffects.None, 0f);
 			spriteBatch.Draw(this.guideNameImg, new Vector2(370f, 50f), Color.White);
-			spriteBatch.Draw(PAUSE.sosaGuideImg[0], new Vector2(280f, 330f), new Color(byte.MaxValue, byte.MaxValue, byte.MaxValue, 100));
+			spriteBatch.Draw(PAUSE.sosaGuideImg[0], new Vector2(280f, 330f), new Color((int)byte.MaxValue, (int)byte.MaxValue, (int)byte.MaxValue, 100));
 			// sosaRL picks the direction hint. A value of 1 draws it as is at x 283, 2 mirrors it
 			// at x 313, and 0 draws none.
 			if (this.sosaRL == 1)
@@ -1397,8 +1397,8 @@ namespace Solronor
 			// are skipped.
 			if (this.guideNo != 7)
 			{
-				spriteBatch.Draw(ACTMAIN.lightgokouImg, new Vector2(this.guideX[0] + 20f, this.guideY[0] + 20f), null, new Color(byte.MaxValue, 100, 100, 180), MathHelper.ToRadians((float)ACTMAIN.lightSpin), new Vector2(60f, 60f), new Vector2(0.8f, 0.8f), SpriteEffects.None, 0f);
-				spriteBatch.Draw(ACTMAIN.darkgokouImg, new Vector2(this.guideX[1] - 28f, this.guideY[1] - 30f), null, new Color(byte.MaxValue, byte.MaxValue, byte.MaxValue, 210), 0f, new Vector2(0f, 0f), new Vector2(0.8f, 0.8f), SpriteEffects.None, 0f);
+				spriteBatch.Draw(ACTMAIN.lightgokouImg, new Vector2(this.guideX[0] + 20f, this.guideY[0] + 20f), null, new Color((int)byte.MaxValue, 100, 100, 180), MathHelper.ToRadians((float)ACTMAIN.lightSpin), new Vector2(60f, 60f), new Vector2(0.8f, 0.8f), SpriteEffects.None, 0f);
+				spriteBatch.Draw(ACTMAIN.darkgokouImg, new Vector2(this.guideX[1] - 28f, this.guideY[1] - 30f), null, new Color((int)byte.MaxValue, (int)byte.MaxValue, (int)byte.MaxValue, 210), 0f, new Vector2(0f, 0f), new Vector2(0.8f, 0.8f), SpriteEffects.None, 0f);
 			}
 			// The walk frame wraps here rather than in the move methods. A value above 14 is reset
 			// before it indexes JikiImg, so the drawn index stays within 0 to 14.
@@ -1427,12 +1427,12 @@ namespace Solronor
 			if (this.guideMuki[1] == 0)
 			{
 				// Slot 1 is tinted blue to tell the two characters apart.
-				spriteBatch.Draw(ACTMAIN.JikiImg[(int)this.guideanime[1]], new Vector2(this.guideX[1], this.guideY[1]), null, new Color(100, 100, byte.MaxValue, byte.MaxValue), 0f, new Vector2(0f, 0f), new Vector2(0.8f, 0.8f), SpriteEffects.None, 0f);
+				spriteBatch.Draw(ACTMAIN.JikiImg[(int)this.guideanime[1]], new Vector2(this.guideX[1], this.guideY[1]), null, new Color(100, 100, (int)byte.MaxValue, (int)byte.MaxValue), 0f, new Vector2(0f, 0f), new Vector2(0.8f, 0.8f), SpriteEffects.None, 0f);
 				return;
 			}
 			if (this.guideMuki[1] == 1)
 			{
-				spriteBatch.Draw(ACTMAIN.JikiImg[(int)this.guideanime[1]], new Vector2(this.guideX[1], this.guideY[1]), null, new Color(100, 100, byte.MaxValue, byte.MaxValue), 0f, new Vector2(0f, 0f), new Vector2(0.8f, 0.8f), SpriteEffects.FlipHorizontally, 0f);
+				spriteBatch.Draw(ACTMAIN.JikiImg[(int)this.guideanime[1]], new Vector2(this.guideX[1], this.guideY[1]), null, new Color(100, 100, (int)byte.MaxValue, (int)byte.MaxValue), 0f, new Vector2(0f, 0f), new Vector2(0.8f, 0.8f), SpriteEffects.FlipHorizontally, 0f);
 			}
 		}
 		public void tuatDraw1(SpriteBatch spriteBatch, Stage STAGE)
@@ -1576,7 +1576,7 @@ namespace Solronor
 			spriteBatch.Draw(this.guideOnlyImg[0], new Vector2(384f, 202f), null, Color.White, 0f, new Vector2(0f, 0f), new Vector2(0.8f, 0.8f), SpriteEffects.None, 0f);
 			if (this.guidestep != 0)
 			{
-				spriteBatch.Draw(ACTMAIN.lightgokouImg, new Vector2(this.swapX[0] + 26f, this.swapY[0] + 24f), null, new Color(byte.MaxValue, 0, 0, 200), MathHelper.ToRadians((float)this.SpinSwap), new Vector2((float)this.SpinR, (float)this.SpinR), new Vector2(0.8f, 0.8f), SpriteEffects.None, 0f);
+				spriteBatch.Draw(ACTMAIN.lightgokouImg, new Vector2(this.swapX[0] + 26f, this.swapY[0] + 24f), null, new Color((int)byte.MaxValue, 0, 0, 200), MathHelper.ToRadians((float)this.SpinSwap), new Vector2((float)this.SpinR, (float)this.SpinR), new Vector2(0.8f, 0.8f), SpriteEffects.None, 0f);
 				spriteBatch.Draw(ACTMAIN.darkgokouImg, new Vector2(this.swapX[1] + 26f, this.swapY[1] + 24f), null, Color.White, MathHelper.ToRadians((float)this.SpinSwap), new Vector2((float)this.SpinR, (float)this.SpinR), new Vector2(0.8f, 0.8f), SpriteEffects.None, 0f);
 			}
 			if (this.guideOnlyFlag[1])

@@ -32,6 +32,11 @@ namespace Solronor
                 blackOutFlag = true;
                 SE.Play(9);
             }
+            // X opens the stage editor.
+            if (KEYINPUT.X == 1)
+            {
+                Game1.mainstep = 999;
+            }
             // tenmetsu cycles 0 to 120 at one step per frame, driving the prompt blink.
             tenmetsu++;
             if (tenmetsu > 120)
