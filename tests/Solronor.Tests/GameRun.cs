@@ -48,7 +48,7 @@ namespace Solronor.Tests
         /// <summary>A private field of one of the game's parts.</summary>
         public static T Field<T>(object part, string field) => (T)part.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(part);
 
-        /// <summary>A pixel of the frame just drawn.</summary>
+        /// <summary>A pixel of the screen; after the buffers swap it shows the frame before the last drawn.</summary>
         public Color Pixel(int x, int y)
         {
             var px = new Color[1];
