@@ -243,7 +243,8 @@ namespace Solronor
         /// </summary>
         public void Draw(SpriteBatch spriteBatch, Clear CLEAR, BackDraw BACKDRAW, BlackOut BLACKOUT)
         {
-            spriteBatch.Draw(BLACKOUT.whiteBoard, new Vector2(0, 0), null, BACKDRAW.backColor, 0f, new Vector2(0, 0), new Vector2(1.28f, 1.28f), SpriteEffects.None, 0f);
+            // BackDraw's colours give their alpha as the opacity, so they are premultiplied here.
+            spriteBatch.Draw(BLACKOUT.whiteBoard, new Vector2(0, 0), null, Color.FromNonPremultiplied(BACKDRAW.backColor.ToVector4()), 0f, new Vector2(0, 0), new Vector2(1.28f, 1.28f), SpriteEffects.None, 0f);
             mapDraw(spriteBatch, Define.CHIP_SIZE, 0, 0);
             for (int i = 0; i < 100; i++)
             {
