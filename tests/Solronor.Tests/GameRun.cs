@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
@@ -41,6 +42,18 @@ namespace Solronor.Tests
             Get<GraphicsDeviceManager>("graphics").SynchronizeWithVerticalRetrace = false;
             Game.Content.RootDirectory = Path.Combine(AppContext.BaseDirectory, "Content");
         }
+
+        /// <summary>The lines of save_data.csv.</summary>
+        public static string[] SaveLines() => File.ReadAllLines("save_data.csv", System.Text.Encoding.GetEncoding("Shift_JIS"));
+
+        /// <summary>The 40 records of a fresh save_data.csv: 20 best times of 9999, 20 coin scores of 0.</summary>
+        public static int[] FreshRecords() => Enumerable.Repeat(9999, 20).Concat(Enumerable.Repeat(0, 20)).ToArray();
+
+        /// <summary>A save_data.csv text of the records and a hash line.</summary>
+        public static string SaveFile(int[] records, int hash) => string.Join("\n", records) + "\n" + hash + "\n";
+
+        /// <summary>How many cells of the map hold a tile.</summary>
+        public static int Count(int tile) => Stage.MAP_DATA.Cast<int>().Count(v => v == tile);
 
         /// <summary>Game1's own instance of a part, such as "STAGE" or "TIMER".</summary>
         public T Get<T>(string field) => (T)typeof(Game1).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Game);
@@ -115,12 +128,18 @@ namespace Solronor.Tests
             }
         }
 
-        /// <summary>From the game's start to play (state 5) on a stage, through the stage select.</summary>
-        public void StartStage(int stage, int mode = 0)
+        /// <summary>From the game's start through the title to the stage select (state 3).</summary>
+        public void ToStageSelect()
         {
             Until(21);
             Frame(Keys.Enter);
             Until(3);
+        }
+
+        /// <summary>From the game's start to play (state 5) on a stage, through the stage select.</summary>
+        public void StartStage(int stage, int mode = 0)
+        {
+            ToStageSelect();
             if (mode == 1) Press(Keys.Space);
             for (int i = 1; i < stage; i++) Press(Keys.Right);
             Frame(Keys.Enter);

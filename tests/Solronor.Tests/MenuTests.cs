@@ -10,8 +10,6 @@ namespace Solronor.Tests
     /// <summary>The title, the stage select, the guide pages and the pause menu.</summary>
     public class MenuTests
     {
-        static int Count(int tile) => Stage.MAP_DATA.Cast<int>().Count(v => v == tile);
-
         [Fact]
         public void TitlePromptBlinksAndZFadesToTheStageSelect()
         {
@@ -32,12 +30,10 @@ namespace Solronor.Tests
         [Fact]
         public void StageSelectCursorWrapsThePreviewFollowsAndSpaceTogglesTheMode()
         {
-            int[] values = Enumerable.Repeat(9999, 20).Concat(Enumerable.Repeat(0, 20)).ToArray();
-            values[10] = 1234; // stage 11's best time, 123.4 s
-            using var run = new GameRun(string.Join("\n", values) + "\n" + (values.Sum() / 2 * 3 + 43) + "\n");
-            run.Until(21);
-            run.Frame(Keys.Enter);
-            run.Until(3);
+            int[] records = GameRun.FreshRecords();
+            records[10] = 1234; // stage 11's best time, 123.4 s
+            using var run = new GameRun(GameRun.SaveFile(records, records.Sum() / 2 * 3 + 43));
+            run.ToStageSelect();
             var choose = run.Get<StageChoose>("STAGECHOOSE");
             foreach (var (key, cursor) in new[] { (Keys.Left, 20), (Keys.Up, 10), (Keys.Down, 20), (Keys.Right, 1), (Keys.Down, 11) })
             {
@@ -47,13 +43,13 @@ namespace Solronor.Tests
             Assert.Equal(mapNomber.HAGURUMA_RIGHT, Stage.MAP_DATA[11, 5]); // stage 11's floor of gears
             Assert.Equal(4, run.Get<BackDraw>("BACKDRAW").haikeiNomber);
             Assert.Equal(new[] { 1, 2, 3, 4 }, new[] { "a", "b", "c", "d" }.Select(f => GameRun.Field<int>(choose, f)));
-            Assert.Equal(0, Count(mapNomber.COIN));
+            Assert.Equal(0, GameRun.Count(mapNomber.COIN));
             run.Press(Keys.Space);
             Assert.Equal(1, Game1.gameMode);
-            Assert.Equal(2, Count(mapNomber.COIN));
+            Assert.Equal(2, GameRun.Count(mapNomber.COIN));
             run.Press(Keys.Space);
             Assert.Equal(0, Game1.gameMode);
-            Assert.Equal(0, Count(mapNomber.COIN));
+            Assert.Equal(0, GameRun.Count(mapNomber.COIN));
             run.Press(Keys.Escape);
             run.Until(21);
         }
@@ -62,9 +58,7 @@ namespace Solronor.Tests
         public void GuidePagePlaysBeforeItsStageTheFirstTimeOnly()
         {
             using var run = new GameRun();
-            run.Until(21);
-            run.Frame(Keys.Enter);
-            run.Until(3);
+            run.ToStageSelect();
             run.Frame(Keys.Enter);
             run.Until(41);
             var move = run.Get<TuatMove>("TUATMOVE");

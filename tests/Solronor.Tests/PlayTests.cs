@@ -1,6 +1,4 @@
-using System.IO;
 using System.Linq;
-using System.Text;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Input;
@@ -36,10 +34,6 @@ namespace Solronor.Tests
             "R300 Z W60 Z W60 Z W60 L18 RZ R150 L48 Z W150 R60 Z W40",
         };
 
-        static string[] Lines() => File.ReadAllLines("save_data.csv", Encoding.GetEncoding("Shift_JIS"));
-
-        static int Count(int tile) => Stage.MAP_DATA.Cast<int>().Count(v => v == tile);
-
         [Fact]
         public void EveryStageIsClearedWithItsKeysAndNextStageLeadsOn()
         {
@@ -69,10 +63,10 @@ namespace Solronor.Tests
             var light = run.Get<player>("PLAYER");
             var timer = run.Get<timer>("TIMER");
             run.Frames(30, Keys.Right);
-            Assert.Equal(0, Count(mapNomber.KEY_RED));
+            Assert.Equal(0, GameRun.Count(mapNomber.KEY_RED));
             run.Press(Keys.R);
             run.ToPlay();
-            Assert.Equal(1, Count(mapNomber.KEY_RED));
+            Assert.Equal(1, GameRun.Count(mapNomber.KEY_RED));
             Assert.Equal(80, light.PlX);
             Assert.Equal(0, timer.timeSec * 10 + timer.timeSyousu);
         }
@@ -88,7 +82,7 @@ namespace Solronor.Tests
             run.Until(6);
             int best = timer.timeSec * 10 + timer.timeSyousu;
             Assert.True(clear.hiscoreFlag);
-            Assert.Equal(best.ToString(), Lines()[0]);
+            Assert.Equal(best.ToString(), GameRun.SaveLines()[0]);
             run.Frames(12);
             run.Press(Keys.Down);
             Assert.Equal(1, clear.sentakushi);
@@ -97,7 +91,7 @@ namespace Solronor.Tests
             run.Play("W30 " + Clears[0]);
             run.Until(6);
             Assert.False(clear.hiscoreFlag);
-            Assert.Equal(best.ToString(), Lines()[0]);
+            Assert.Equal(best.ToString(), GameRun.SaveLines()[0]);
             run.Frames(12);
             run.Press(Keys.Up);
             Assert.Equal(2, clear.sentakushi);
@@ -117,16 +111,16 @@ namespace Solronor.Tests
             Assert.Equal(new Color(255, 215, 0), run.Pixel(770, 24)); // the coin counter
             var timer = run.Get<timer>("TIMER");
             var clear = run.Get<Clear>("CLEAR");
-            int coins = Count(mapNomber.COIN);
+            int coins = GameRun.Count(mapNomber.COIN);
             run.Play(Clears[0]);
             Assert.Equal(2, timer.coin);
-            Assert.Equal(coins - 2, Count(mapNomber.COIN));
+            Assert.Equal(coins - 2, GameRun.Count(mapNomber.COIN));
             run.Until(6);
             int time = timer.timeSec * 10 + timer.timeSyousu;
             Assert.Equal(10000 - time * 10 + 2 * 50, clear.coinMordScore);
             Assert.True(clear.hiscoreFlag);
-            Assert.Equal(clear.coinMordScore.ToString(), Lines()[20]);
-            Assert.Equal("9999", Lines()[0]);
+            Assert.Equal(clear.coinMordScore.ToString(), GameRun.SaveLines()[20]);
+            Assert.Equal("9999", GameRun.SaveLines()[0]);
         }
 
         [Fact]
