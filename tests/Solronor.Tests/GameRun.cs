@@ -40,7 +40,6 @@ namespace Solronor.Tests
             Game.IsFixedTimeStep = false;
             Game.InactiveSleepTime = TimeSpan.Zero;
             Get<GraphicsDeviceManager>("graphics").SynchronizeWithVerticalRetrace = false;
-            Game.Content.RootDirectory = Path.Combine(AppContext.BaseDirectory, "Content");
         }
 
         /// <summary>The lines of save_data.csv.</summary>
