@@ -151,9 +151,10 @@ namespace Solronor
             foreach (string run in stageData.Split('.'))
             {
                 string[] s = run.Split('*');
+                int value = int.Parse(s[0]);
                 for (int i = int.Parse(s[1]); i > 0; i--, n++)
                 {
-                    MAP_DATA[Define.DMAP_Y_START + n / 30, Define.DMAP_X_START + n % 30] = int.Parse(s[0]);
+                    MAP_DATA[Define.DMAP_Y_START + n / 30, Define.DMAP_X_START + n % 30] = value;
                 }
             }
         }
