@@ -269,7 +269,8 @@ namespace Solronor
 			chipParam13 %= 10;
 
 			// Horizontal wall tests apply only while some foot probe sees empty or solid; the snap
-			// sets X to the tile column the hero started in plus the half-width of 13.
+			// keeps the hero inside the tile column it started in, its edge 13 from X on that column's
+			// first pixel against a left wall and on its last pixel against a right wall.
 			if ( chipParam8 <= 1 || chipParam6 <= 1 || chipParam3 <= 1)
 			{
 				if (chipParam9 == 1 || chipParam == 1 || chipParam10 == 1)
@@ -285,7 +286,7 @@ namespace Solronor
 				{
 					if (MoveX > 0f)
 					{
-						PLAYER.PlX = (float)(tileX * 32 + (int)chipx);
+						PLAYER.PlX = (float)(tileX * 32 + 31 - (int)chipx);
 						MoveX = 0f;
 					}
 				}

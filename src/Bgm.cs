@@ -16,14 +16,16 @@ namespace Solronor
         {
 
             // Stopping the old instances first prevents the previous group's music from continuing
-            // under the new one.
+            // under the new one; they are disposed, as new ones replace them below.
             if (songData[0] != null)
             {
                 songData[0].Stop();
+                songData[0].Dispose();
             }
             if (songData[1] != null)
             {
                 songData[1].Stop();
+                songData[1].Dispose();
             }
 
             // Stage groups: 0, 1-5, 6-9, 10-12, 13-15, 16-20. Stages outside these fall back to

@@ -259,7 +259,7 @@ namespace Solronor
 			// Times above 1000 are not drawn, since only three integer digits are laid out.
 			if (TIMER.timeSec <= 1000)
 			{
-				if (TIMER.timeSec > 100)
+				if (TIMER.timeSec >= 100)
 				{
 					spriteBatch.Draw(STAGENAME.stageNomImg, new Vector2(sride + 395, 290f), new Rectangle?(new Rectangle(35 * (TIMER.timeSec / 100), 0, 35, 50)), Color.White, 0f, new Vector2(0f, 0f), new Vector2(1f, 1f), SpriteEffects.None, 0f);
 				}
@@ -289,11 +289,11 @@ namespace Solronor
 			// 10000 are skipped.
 			if (SAVEDATA.hiscore[NowStage] <= 10000)
 			{
-				if (SAVEDATA.hiscore[NowStage] > 1000)
+				if (SAVEDATA.hiscore[NowStage] >= 1000)
 				{
 					spriteBatch.Draw(STAGENAME.stageNomImg, new Vector2(sride + 395, 410f), new Rectangle?(new Rectangle(35 * (SAVEDATA.hiscore[NowStage] / 1000), 0, 35, 50)), Color.White, 0f, new Vector2(0f, 0f), new Vector2(1f, 1f), SpriteEffects.None, 0f);
 				}
-				if (SAVEDATA.hiscore[NowStage] > 100)
+				if (SAVEDATA.hiscore[NowStage] >= 100)
 				{
 					// This is the hundreds digit of the stored value, which is the tens of
 					// seconds.
@@ -335,11 +335,11 @@ namespace Solronor
 			spriteBatch.DrawString(Game1.fontArial, string.Concat(TIMEMIN, " - ", timePoint, " = ", TIMEMIN - timePoint), new Vector2(num + 170, num2 + 38), Color.White, 0f, Game1.fontArial.MeasureString("") / 2f, new Vector2(1f, 1f), SpriteEffects.None, 0.1f);
 			if (TIMER.timeSec <= 1000)
 			{
-				if (TIMER.timeSec > 100)
+				if (TIMER.timeSec >= 100)
 				{
 					spriteBatch.Draw(STAGENAME.stageNomImg, new Vector2(num + 20, num2 + 40), new Rectangle?(new Rectangle(35 * (TIMER.timeSec / 100), 0, 35, 50)), Color.White, 0f, new Vector2(0f, 0f), new Vector2(0.5f, 0.5f), SpriteEffects.None, 0f);
 				}
-				if (TIMER.timeSec > 10)
+				if (TIMER.timeSec >= 10)
 				{
 					spriteBatch.Draw(STAGENAME.stageNomImg, new Vector2(num + 35, num2 + 40), new Rectangle?(new Rectangle(35 * (TIMER.timeSec % 100 / 10), 0, 35, 50)), Color.White, 0f, new Vector2(0f, 0f), new Vector2(0.5f, 0.5f), SpriteEffects.None, 0f);
 				}
@@ -354,11 +354,11 @@ namespace Solronor
 			// Coin counts above 1000 are not drawn.
 			if (timer.coin <= 1000)
 			{
-				if (timer.coin > 100)
+				if (timer.coin >= 100)
 				{
 					spriteBatch.Draw(STAGENAME.stageNomImg, new Vector2(num3 + 40, num4 + 38), new Rectangle?(new Rectangle(35 * (timer.coin / 100), 0, 35, 50)), Color.White, 0f, new Vector2(0f, 0f), new Vector2(0.5f, 0.5f), SpriteEffects.None, 0f);
 				}
-				if (timer.coin > 10)
+				if (timer.coin >= 10)
 				{
 					spriteBatch.Draw(STAGENAME.stageNomImg, new Vector2(num3 + 55, num4 + 38), new Rectangle?(new Rectangle(35 * (timer.coin % 100 / 10), 0, 35, 50)), Color.White, 0f, new Vector2(0f, 0f), new Vector2(0.5f, 0.5f), SpriteEffects.None, 0f);
 				}

@@ -79,17 +79,17 @@ namespace Solronor
                     }
                 }
                 reader.Close();
-                if(hashFlag)
+                if(hashFlag && i > 41)
                 {
                     Game1.mainstep = 20;
                 }
                 else
                 {
-                    // A hash mismatch rewrites the defaults and reloads, discarding all saved
-                    // records.
-                    Game1.mainstep = 102;
+                    // A hash mismatch, or a file cut short before its hash, rewrites the defaults
+                    // and reloads, discarding all saved records; 102 overrides the reload's 20.
                     SaveDataini();
                     LoadingHiscore();
+                    Game1.mainstep = 102;
                 }
             }
             catch

@@ -39,8 +39,12 @@ namespace Solronor
         }
         public void Play(int No,float volume, float pan)
         {
-            // A new instance is created on every call, so a repeated sound replaces the slot's
-            // reference instead of reusing it.
+            // A new instance is created on every call; the slot's previous one is disposed
+            // before it is replaced once it has finished, so a sound still playing goes on.
+            if (SeData[No] != null && SeData[No].State == SoundState.Stopped)
+            {
+                SeData[No].Dispose();
+            }
             SeData[No] = SE[No].CreateInstance();
             SeData[No].Stop();
             SeData[No].Volume = volume;

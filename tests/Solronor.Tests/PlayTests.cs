@@ -56,6 +56,19 @@ namespace Solronor.Tests
         }
 
         [Fact]
+        public void AWallStopsTheHeroFlushAgainstItOnEitherSide()
+        {
+            using var run = new GameRun();
+            run.StartStage(2); // a wall at column 14 stands in the light hero's way only
+            var light = run.Get<player>("PLAYER");
+            run.Frames(80, Keys.Right);
+            Assert.Equal(14 * 32 - 1, light.PlX + 13); // its right edge on the last pixel before the wall
+            Assert.True(run.Get<player2>("PLAYER2").PlX > 14 * 32);
+            run.Frames(80, Keys.Left);
+            Assert.Equal(32, light.PlX - 13); // its left edge on the first pixel after the border
+        }
+
+        [Fact]
         public void RRestartsTheStageItsMapAndItsClock()
         {
             using var run = new GameRun();
