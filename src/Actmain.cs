@@ -484,7 +484,7 @@ namespace Solronor
 		{
 			// Mainstep 555 is the swap animation: the normal rotating aura is replaced by the
 			// moving one.
-			if (Game1.mainstep != 555)
+			if (Game1.mainstep != stepNomber.SWAP_MAIN)
 			{
 				if (No == 0)
 				{
@@ -514,7 +514,7 @@ namespace Solronor
 					spriteBatch.Draw(this.JikiImg[(int)PLAYER.JikiAnime], new Vector2(PLAYER.PlX - 24f, PLAYER.PlY - 42f), null, COLOR, 0f, new Vector2(0f, 0f), new Vector2(1f, 1f), SpriteEffects.FlipHorizontally, 0f);
 				}
 			}
-			if (Game1.mainstep == 555)
+			if (Game1.mainstep == stepNomber.SWAP_MAIN)
 			{
 				if (No == 0)
 				{
@@ -536,7 +536,7 @@ namespace Solronor
 						if ((float)this.swapCnt > this.swapSpeed + 1f)
 						{
 							this.SpinR = 62;
-							Game1.mainstep = 556;
+							Game1.mainstep = stepNomber.SWAP_CHANGE;
 						}
 						// Each frame the orb moves swapLonger/swapSpeed along the line to the
 						// other hero; with distance 300 and speed 30 that is 10 px per frame.
@@ -602,7 +602,7 @@ namespace Solronor
 		/// </summary>
 		public void blackSwap(SpriteBatch spriteBatch, Clear CLEAR)
 		{
-			if (Game1.mainstep == 555)
+			if (Game1.mainstep == stepNomber.SWAP_MAIN)
 			{
 				this.swapblackLevel += 8;
 				if (this.swapblackLevel >= 235)
@@ -616,7 +616,7 @@ namespace Solronor
 				if (this.swapblackLevel <= 0)
 				{
 					this.swapblackLevel = 0;
-					Game1.mainstep = 5;
+					Game1.mainstep = stepNomber.HONPEN_MAIN;
 				}
 			}
 			this.blackPouseColor = new Color(255, 255, 255, (int)((byte)this.swapblackLevel));

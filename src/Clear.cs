@@ -132,7 +132,7 @@ namespace Solronor
 						SE.Play(10);
 						break;
 					}
-					Game1.mainstep = 65;
+					Game1.mainstep = stepNomber.CLEAR_BD;
 				}
 			}
 		}

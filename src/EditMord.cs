@@ -204,7 +204,7 @@ namespace Solronor
 
                     // The encoded string is left in the static editHozon, and mainstep 4 follows
                     // immediately.
-                    Game1.mainstep = 4;
+                    Game1.mainstep = stepNomber.HONPEN_INI;
             }
             if (KEYINPUT.SPACE == 1)
             {

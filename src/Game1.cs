@@ -40,7 +40,7 @@ namespace Solronor
         SaveData SAVEDATA = new SaveData();
 
         //どのプログラムを動かすかを判定する値
-        public static int mainstep = 1;
+        public static int mainstep = stepNomber.GAME_JUNBI;
 
         //モードの種類
         public static int gameMode = 0;
@@ -118,7 +118,7 @@ namespace Solronor
                 switch (mainstep)
                 {
                     //ハイスコア情報を読み込む
-                    case 1:
+                    case stepNomber.GAME_JUNBI:
                         // State 1 never changes mainstep here, so leaving it relies on another
                         // class setting it.
                         SAVEDATA.LoadingHiscore();
@@ -127,62 +127,62 @@ namespace Solronor
                         BLACKOUT.blackLevel = 255;
                         break;
 
-                    case 101://タイトルを読み込んだ
-                        mainstep = 20; 
+                    case stepNomber.GAME_SAVE_CLEATE://タイトルを読み込んだ
+                        mainstep = stepNomber.TITLE_BL; 
                         break;
 
-                    case 102://リトライを読み込んだ
-                        mainstep = 20; 
+                    case stepNomber.GAME_SAVE_BREAK://リトライを読み込んだ
+                        mainstep = stepNomber.TITLE_BL; 
                         break;
 
                     // Fade states pass through BLACKOUT.upDate: 2 fades from black, 1 fades to
                     // black; the step advances only once the fade reports done.
-                    case 20://何か操作したら暗転終了
+                    case stepNomber.TITLE_BL://何か操作したら暗転終了
                         if (BLACKOUT.upDate(2, KEYINPUT) == false)
                         {
                             break;
                         }
-                        mainstep = 2;
+                        mainstep = stepNomber.TITLE_INI;
                         break;
                     //タイトル画面に戻る
-                    case 2:
+                    case stepNomber.TITLE_INI:
                         BGM.stop();
                         // Map is reset while returning to the title so a later stage starts from
                         // fresh data.
                         STAGE.mapSetting(PLAYER, PLAYER2, STAGECHOOSE, TIMER);
                         TITLE.ini();
-                        mainstep = 21;
+                        mainstep = stepNomber.TITLE_MAIN;
                         break;
 
                     //タイトル画面
-                    case 21:
+                    case stepNomber.TITLE_MAIN:
                         TITLE.update(KEYINPUT, SE);
                         break;
                     //タイトル画面の暗転が終了
-                    case 25:
+                    case stepNomber.TITLE_BD_STAGECHOOSE:
                         if (BLACKOUT.upDate(1, KEYINPUT) == false)
                         {
                             break;
                         }
-                        mainstep = 30;
+                        mainstep = stepNomber.STAGECHOOSE_INI;
                         break;
-                    case 30: //プレイヤーの初期化
+                    case stepNomber.STAGECHOOSE_INI: //プレイヤーの初期化
                         ACTMAIN.ini(PLAYER, STAGE);
                         ACTMAIN.ini(PLAYER2, STAGE);
                         STAGECHOOSE.ini(Content, BGM, SAVEDATA);
                         STAGE.mapSetting(PLAYER, PLAYER2, STAGECHOOSE, TIMER);
-                        mainstep = 305;
+                        mainstep = stepNomber.STAGECHOOSE_BL;
                         break;
 
-                    case 305:
+                    case stepNomber.STAGECHOOSE_BL:
                         if (BLACKOUT.upDate(2, KEYINPUT) == false)
                         {
                             break;
                         }
-                        mainstep = 3;
+                        mainstep = stepNomber.STAGECHOOSE_MAIN;
                         break;
 
-                    case 3: //ステージ選択画面  
+                    case stepNomber.STAGECHOOSE_MAIN: //ステージ選択画面  
                         BGM.play();
                         SWITCHBUTTON.ini();
                         // Stage select moves on by setting mainstep inside StageChoose.
@@ -190,26 +190,26 @@ namespace Solronor
 
                         break; 
                          
-                    case 31://ステージメニューの暗転終了
+                    case stepNomber.STAGECHOOSE_BD_HONPEN://ステージメニューの暗転終了
                         if (BLACKOUT.upDate(1, KEYINPUT) == false)
                         {
                             break;
                         }
-                        mainstep = 4;
+                        mainstep = stepNomber.HONPEN_INI;
                         // The stage BGM is loaded after the fade ends, so the cursor reflects the
                         // chosen stage.
                         BGM.stageLoad(Content, STAGECHOOSE.cursor);
                         break;
 
-                    case 32:
+                    case stepNomber.STAGECHOOSE_BD_TITLE:
                         if (BLACKOUT.upDate(1, KEYINPUT) == false)
                         {
                             break;
                         }
-                        mainstep = 20;
+                        mainstep = stepNomber.TITLE_BL;
                         break;
 
-                    case 4: //ゲーム開始２　プレイヤー初期化３
+                    case stepNomber.HONPEN_INI: //ゲーム開始２　プレイヤー初期化３
                         ACTMAIN.ini(PLAYER, STAGE);
                         ACTMAIN.ini(PLAYER2, STAGE);
                         // Cursor 999 marks the editor test stage; its map is already set from the
@@ -222,12 +222,12 @@ namespace Solronor
                         SWITCHBUTTON.ini();
                         TUATRIAL.ini();
                         STAGENAME.ini();
-                        mainstep = 41;
+                        mainstep = stepNomber.HONPEN_GUIDE;
                         // guideLoad returning false means no tutorial for this stage, so play goes
                         // straight to the fade-in.
                         if (TUATRIAL.guideLoad(Content, PAUSE, STAGECHOOSE.cursor, TUATMOVE) == false)
                         {
-                            mainstep = 42;                
+                            mainstep = stepNomber.HONPEN_BL;                
                         }
                         else
                         {
@@ -241,23 +241,23 @@ namespace Solronor
                         // Runs state 41 or 42 in this same frame.
                         redo = true;
                         break;
-                    case 41://チュートリアル５
+                    case stepNomber.HONPEN_GUIDE://チュートリアル５
                         TUATMOVE.upDate();
                         TUATRIAL.update();
                         if (KEYINPUT.Z == 1 || KEYINPUT.ENTER == 1)
                         {
-                            mainstep = 42;
+                            mainstep = stepNomber.HONPEN_BL;
                         }
                         break;
-                    case 42://ゲーム開始１
+                    case stepNomber.HONPEN_BL://ゲーム開始１
                         if (BLACKOUT.upDate(2, KEYINPUT) == false)
                         {
                             break;
                         }
-                        mainstep = 50;
+                        mainstep = stepNomber.HONPEN_READYGO;
                         break;
 
-                    case 50:
+                    case stepNomber.HONPEN_READYGO:
                         BGM.play();
                         if (STAGENAME.drawFlag == true)//StageNameクラスが働いているかどうか
                         {
@@ -272,26 +272,26 @@ namespace Solronor
                         }
                         break;
 
-                    case 5:
+                    case stepNomber.HONPEN_MAIN:
                         honpenUpdate();
                         break;
 
-                    case 51://切り替わる瞬間の黒くするフェードがアウトの時
+                    case stepNomber.PAUSE_BD://切り替わる瞬間の黒くするフェードがアウトの時
                         // Pause fade: 25 per frame, so about 9 frames reach 220.
                         ACTMAIN.blackPouseCnt += 25;
                         if(ACTMAIN.blackPouseCnt < 220)
                         {
                             break;
                         }   
-                        mainstep = 52;
+                        mainstep = stepNomber.PAUSE_MAIN;
                         break;     
 
-                    case 52://ポーズ画面作動中
+                    case stepNomber.PAUSE_MAIN://ポーズ画面作動中
                         TUATMOVE.upDate();
                         PAUSE.update(Content, TUATRIAL, KEYINPUT, TUATMOVE, BGM, SE); //ポーズ画面更新
                         break;
 
-                    case 53://ポーズ画面から元に戻る時の黒くするフェードがイン
+                    case stepNomber.PAUSE_BL_HONPEN://ポーズ画面から元に戻る時の黒くするフェードがイン
                         ACTMAIN.blackPouseCnt -= 25;
                         if (ACTMAIN.blackPouseCnt > 0)
                         {
@@ -299,39 +299,39 @@ namespace Solronor
                         }
                         // Set when returning from pause; ACTMAIN reads it.
                         ACTMAIN.blackPouseFlag = true;
-                        mainstep = 5;
+                        mainstep = stepNomber.HONPEN_MAIN;
                         break;
 
-                    case 54:
+                    case stepNomber.PAUSE_BD_GAMEEND:
                         if (BLACKOUT.upDate(1, KEYINPUT) == false)
                         {
                             break;
                         }
                         STAGE.mapSetting(PLAYER, PLAYER2, STAGECHOOSE, TIMER);
-                        mainstep = 55;
+                        mainstep = stepNomber.PAUSE_SYORI;
                         break;
 
-                    case 55:
+                    case stepNomber.PAUSE_SYORI:
                         // pauseSentaku 1 retries through state 4, 2 returns to stage select
                         // through 67; any other value stays in 55.
                         switch (PAUSE.pauseSentaku)
                         {
                             case 1:
-                                mainstep = 4;
+                                mainstep = stepNomber.HONPEN_INI;
                                 break;
                             case 2:
-                                mainstep = 67;
+                                mainstep = stepNomber.CLEAR_BD_STAGECHOOSE;
                                 STAGE.mapSetting(PLAYER, PLAYER2, STAGECHOOSE, TIMER);
                                 break;
                         }
                         break;
 
-                    case 60://何らかの形でステージクリア
+                    case stepNomber.CLEAR_INI://何らかの形でステージクリア
                         // A cleared editor test returns to the editor, through 998 so the painted
                         // map comes back, without clear screen or record saving.
                         if (STAGECHOOSE.cursor == 999)
                         {
-                            mainstep = 998;
+                            mainstep = stepNomber.EDIT_RETURN;
                             redo = true;
                             break;
                         }
@@ -341,22 +341,22 @@ namespace Solronor
                         SAVEDATA.NewLecordCheck(CLEAR,TIMER,STAGECHOOSE.cursor);
                         ACTMAIN.ini(PLAYER, STAGE);
                         ACTMAIN.ini(PLAYER2,STAGE);
-                        mainstep = 6;
+                        mainstep = stepNomber.CLEAR_MAIN;
                         break;
 
-                    case 6:
+                    case stepNomber.CLEAR_MAIN:
                         CLEAR.update(KEYINPUT,BGM,SE);
                         break;
 
-                    case 65://クリア終了
+                    case stepNomber.CLEAR_BD://クリア終了
                         if (BLACKOUT.upDate(1, KEYINPUT) == false)
                         {
                             break;
                         }
-                        mainstep = 66;
+                        mainstep = stepNomber.CLEAR_CHANGE;
                         break;
 
-                    case 66:
+                    case stepNomber.CLEAR_CHANGE:
                         // sentakushi 0 leaves mainstep to NextStage, 1 retries, 2 goes back to
                         // stage select.
                         switch (CLEAR.sentakushi)
@@ -365,10 +365,10 @@ namespace Solronor
                                 NEXTSTAGE.update(STAGECHOOSE, CLEAR,BGM,Content);
                                 break;
                             case 1://リトライ
-                                mainstep = 4;
+                                mainstep = stepNomber.HONPEN_INI;
                                 break;
                             case 2:
-                                mainstep = 67;
+                                mainstep = stepNomber.CLEAR_BD_STAGECHOOSE;
                                 break;
                         }
                         // Called for every choice so the clear screen is reset before the next
@@ -377,56 +377,56 @@ namespace Solronor
                         redo = true;
                         break;
 
-                    case 67:
+                    case stepNomber.CLEAR_BD_STAGECHOOSE:
                         if (BLACKOUT.upDate(2, KEYINPUT) == false)
                         {
                             break;
                         }
-                        mainstep = 30;
+                        mainstep = stepNomber.STAGECHOOSE_INI;
                         break;
-                    case 998:
+                    case stepNomber.EDIT_RETURN:
                         ACTMAIN.ini(PLAYER, STAGE);
                         // The edited data becomes the live stage data before mapLoadSet builds the
                         // map from it.
                         Stage.stageData = EditMord.editHozon;
                         STAGE.mapLoadSet();
-                        mainstep = 1000;
+                        mainstep = stepNomber.EDIT_MAIN;
                         break;
-                    case 999:
+                    case stepNomber.EDIT_INI:
                         STAGECHOOSE.cursor = 999;
                         STAGE.mapSetting(PLAYER, PLAYER2, STAGECHOOSE, TIMER);
                         gameMode = 0;
-                        mainstep = 1000;
+                        mainstep = stepNomber.EDIT_MAIN;
                         break;
-                    case 1000:
+                    case stepNomber.EDIT_MAIN:
                         EDITMORD.upDate(PLAYER,PLAYER2,KEYINPUT,MOUSEINPUT);
 
 
                         break;
 
-                    case 541:
+                    case stepNomber.PAUSE_BD_RESTART:
                         if (BLACKOUT.upDate(1, KEYINPUT) == false)
                         {
                             break;
                         }
-                        mainstep = 55;
+                        mainstep = stepNomber.PAUSE_SYORI;
                         break;
 
-                    case 554:
+                    case stepNomber.SWAP_INI:
                         ACTMAIN.Swapini(PLAYER, PLAYER2);
-                        mainstep = 555;
+                        mainstep = stepNomber.SWAP_MAIN;
                         break;
 
-                    case 555:
+                    case stepNomber.SWAP_MAIN:
                         BGM.play();
                         break;
 
-                    case 556:
+                    case stepNomber.SWAP_CHANGE:
                         SWITCHBUTTON.swapBox(PLAYER, PLAYER2);
-                        mainstep = 557;
+                        mainstep = stepNomber.SWAP_ENDING;
                         break;
 
-                    case 557:
+                    case stepNomber.SWAP_ENDING:
                         honpenUpdate();
                         break;
 
@@ -457,7 +457,7 @@ namespace Solronor
             {
                 SE.Play(7);
                 PAUSE.pauseSentaku = 1;
-                mainstep = 541;
+                mainstep = stepNomber.PAUSE_BD_RESTART;
             }
 
             BGM.play();
@@ -477,7 +477,7 @@ namespace Solronor
                 PAUSE.ini(STAGECHOOSE.cursor , TUATMOVE, BGM,Content);
 
                 ACTMAIN.blackPouseFlag = true;
-                mainstep = 51;
+                mainstep = stepNomber.PAUSE_BD;
             }
             //ステージクリア判定
             SWITCHBUTTON.update(PLAYER, PLAYER2,SE);
@@ -486,7 +486,7 @@ namespace Solronor
             // once.
             if (SWITCHBUTTON.clearflag)
             {
-                mainstep = 60;
+                mainstep = stepNomber.CLEAR_INI;
             }
 
             // In the editor test, Enter forces a clear.
@@ -513,40 +513,40 @@ namespace Solronor
             // drawn last over everything but the tutorial.
             switch (mainstep)
             {
-                case 2:
-                case 20:
-                case 21:
-                case 25:
+                case stepNomber.TITLE_INI:
+                case stepNomber.TITLE_BL:
+                case stepNomber.TITLE_MAIN:
+                case stepNomber.TITLE_BD_STAGECHOOSE:
                     TITLE.draw(spriteBatch);
                     break;
 
-                case 3:
-                case 30:
-                case 31:
-                case 305:
+                case stepNomber.STAGECHOOSE_MAIN:
+                case stepNomber.STAGECHOOSE_INI:
+                case stepNomber.STAGECHOOSE_BD_HONPEN:
+                case stepNomber.STAGECHOOSE_BL:
                     STAGECHOOSE.draw(spriteBatch, STAGE,SAVEDATA,BACKDRAW,BLACKOUT);
                     break;
-                case 32:
-                case 67:
+                case stepNomber.STAGECHOOSE_BD_TITLE:
+                case stepNomber.CLEAR_BD_STAGECHOOSE:
                     STAGECHOOSE.draw(spriteBatch, STAGE, SAVEDATA, BACKDRAW, BLACKOUT);
                     break;
-                case 5:
-                case 42:
-                case 50:
-                case 51:
-                case 52:
-                case 53:
-                case 54:
-                case 541:
-                case 554:
-                case 555:
-                case 556:
-                case 557:
+                case stepNomber.HONPEN_MAIN:
+                case stepNomber.HONPEN_BL:
+                case stepNomber.HONPEN_READYGO:
+                case stepNomber.PAUSE_BD:
+                case stepNomber.PAUSE_MAIN:
+                case stepNomber.PAUSE_BL_HONPEN:
+                case stepNomber.PAUSE_BD_GAMEEND:
+                case stepNomber.PAUSE_BD_RESTART:
+                case stepNomber.SWAP_INI:
+                case stepNomber.SWAP_MAIN:
+                case stepNomber.SWAP_CHANGE:
+                case stepNomber.SWAP_ENDING:
                     BACKDRAW.Draw(spriteBatch,BLACKOUT,KEYINPUT);
                     STAGE.Draw(spriteBatch,CLEAR, BACKDRAW, BLACKOUT);
                     TIMER.draw(spriteBatch, STAGENAME, STAGE, CLEAR,STAGECHOOSE.cursor);
 
-                    if (mainstep == 555 || mainstep == 556 || mainstep == 557)
+                    if (mainstep == stepNomber.SWAP_MAIN || mainstep == stepNomber.SWAP_CHANGE || mainstep == stepNomber.SWAP_ENDING)
                     {
                         ACTMAIN.blackSwap(spriteBatch,CLEAR);
                     }
@@ -559,15 +559,15 @@ namespace Solronor
                     STAGENAME.draw(spriteBatch, STAGECHOOSE);                   
                     ACTMAIN.blackPouse(spriteBatch, CLEAR);
 
-                    if (mainstep == 52 || mainstep == 54)
+                    if (mainstep == stepNomber.PAUSE_MAIN || mainstep == stepNomber.PAUSE_BD_GAMEEND)
                     {
                         TUATMOVE.draw(spriteBatch, ACTMAIN,STAGE,PAUSE);
                         PAUSE.draw(spriteBatch,TUATRIAL,TIMER);
                     }
                     break;
 
-                case 6:
-                case 60:
+                case stepNomber.CLEAR_MAIN:
+                case stepNomber.CLEAR_INI:
                     BACKDRAW.Draw(spriteBatch, BLACKOUT, KEYINPUT);
                     STAGE.Draw(spriteBatch, CLEAR, BACKDRAW, BLACKOUT);
                     ACTMAIN.Draw(spriteBatch, PLAYER, Color.White, 0);
@@ -576,8 +576,8 @@ namespace Solronor
                     TIMER.draw(spriteBatch, STAGENAME, STAGE, CLEAR, STAGECHOOSE.cursor);
 
                     break;
-                case 65:
-                case 66:
+                case stepNomber.CLEAR_BD:
+                case stepNomber.CLEAR_CHANGE:
                     BACKDRAW.Draw(spriteBatch, BLACKOUT, KEYINPUT);
                     STAGE.Draw(spriteBatch, CLEAR, BACKDRAW, BLACKOUT);
                     ACTMAIN.Draw(spriteBatch, PLAYER, Color.White, 0);
@@ -586,7 +586,7 @@ namespace Solronor
                     TIMER.draw(spriteBatch, STAGENAME, STAGE, CLEAR, STAGECHOOSE.cursor);
                     break;
 
-                case 1000:
+                case stepNomber.EDIT_MAIN:
                     STAGE.mapDraw(spriteBatch, Define.CHIP_SIZE, 0, 0);
                     EDITMORD.draw(spriteBatch);
                     break;
@@ -595,7 +595,7 @@ namespace Solronor
             BLACKOUT.draw(spriteBatch); //BlackOut.cs
 
             // The tutorial draws after BLACKOUT so it stays visible over the fade.
-            if (mainstep == 41)
+            if (mainstep == stepNomber.HONPEN_GUIDE)
             {
                 TUATRIAL.guideDraw(spriteBatch);//--チュートリアル-- 
                 TUATMOVE.draw(spriteBatch,ACTMAIN,STAGE,PAUSE);

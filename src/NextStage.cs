@@ -38,16 +38,16 @@ namespace Solronor
 			// Stage 20 is last: no increment, back to mainstep 4.
 			if (STAGECHOOSE.cursor == 20)
 			{
-				Game1.mainstep = 4;
+				Game1.mainstep = stepNomber.HONPEN_INI;
 				return;
 			}
 			if (STAGECHOOSE.cursor == 999)
 			{
-				Game1.mainstep = 998;
+				Game1.mainstep = stepNomber.EDIT_RETURN;
 				return;
 			}
 			STAGECHOOSE.cursor++;
-			Game1.mainstep = 4;
+			Game1.mainstep = stepNomber.HONPEN_INI;
 		}
 	}
 }

@@ -121,7 +121,7 @@ namespace Solronor
                 {
                     case 0:     //ゲームに戻る
                     BGM.pausePlay();
-                    Game1.mainstep = 53;
+                    Game1.mainstep = stepNomber.PAUSE_BL_HONPEN;
                     SE.Play(10);
                     break;
 
@@ -130,12 +130,12 @@ namespace Solronor
                         // Quit and retry both leave through mainstep 54 with the music stopped.
                         // Only the sound effect differs between them.
                         BGM.stop();
-                    Game1.mainstep = 54;
+                    Game1.mainstep = stepNomber.PAUSE_BD_GAMEEND;
                     break;
                     case 2:    //リトライ
                         SE.Play(10);
                         BGM.stop();
-                    Game1.mainstep = 54;
+                    Game1.mainstep = stepNomber.PAUSE_BD_GAMEEND;
                     break;
 
 
@@ -146,7 +146,7 @@ namespace Solronor
             {
                 BGM.pausePlay();
                 SE.Play(10);
-                Game1.mainstep = 53;
+                Game1.mainstep = stepNomber.PAUSE_BL_HONPEN;
             }
 
         }

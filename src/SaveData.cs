@@ -81,7 +81,7 @@ namespace Solronor
                 reader.Close();
                 if(hashFlag && i > 41)
                 {
-                    Game1.mainstep = 20;
+                    Game1.mainstep = stepNomber.TITLE_BL;
                 }
                 else
                 {
@@ -89,7 +89,7 @@ namespace Solronor
                     // and reloads, discarding all saved records; 102 overrides the reload's 20.
                     SaveDataini();
                     LoadingHiscore();
-                    Game1.mainstep = 102;
+                    Game1.mainstep = stepNomber.GAME_SAVE_BREAK;
                 }
             }
             catch
@@ -98,7 +98,7 @@ namespace Solronor
                 // reload, so 101 overrides the 20 that the reload sets.
                 SaveDataini();
                 LoadingHiscore();
-                Game1.mainstep = 101;
+                Game1.mainstep = stepNomber.GAME_SAVE_CLEATE;
             }
         }
         public void NewLecordSave()

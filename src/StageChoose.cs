@@ -52,11 +52,11 @@ namespace Solronor
             {
                 SE.Play(9);//決定音
 
-                Game1.mainstep = 31;
+                Game1.mainstep = stepNomber.STAGECHOOSE_BD_HONPEN;
             }
             if (KEYINPUT.ESC == 1)
             {
-                Game1.mainstep = 32;
+                Game1.mainstep = stepNomber.STAGECHOOSE_BD_TITLE;
                 SE.Play(10);//キャンセル音
             }
             if (KEYINPUT.SPACE == 1)//moadからgamemordをする時は戻る

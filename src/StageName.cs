@@ -67,7 +67,7 @@ namespace Solronor
             readyCnt -= 5;
             if (readyCnt < 0)
             {
-                Game1.mainstep = 5;
+                Game1.mainstep = stepNomber.HONPEN_MAIN;
             }
             return false;
         }

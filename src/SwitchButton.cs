@@ -22,7 +22,7 @@ namespace Solronor
         {
             if (swapFlag)
             {
-                Game1.mainstep = 554;
+                Game1.mainstep = stepNomber.SWAP_INI;
                 SE.Play(3);
             }
             // Both switches pressed in the same frame clears the stage; a single switch only plays

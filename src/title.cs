@@ -25,7 +25,7 @@ namespace Solronor
             // confirmation.
             if (blackOutFlag == true)
             {
-                Game1.mainstep = 25;
+                Game1.mainstep = stepNomber.TITLE_BD_STAGECHOOSE;
             }
             if (KEYINPUT.Z == 1 || KEYINPUT.ENTER == 1)
             {
@@ -35,7 +35,7 @@ namespace Solronor
             // X opens the stage editor.
             if (KEYINPUT.X == 1)
             {
-                Game1.mainstep = 999;
+                Game1.mainstep = stepNomber.EDIT_INI;
             }
             // tenmetsu cycles 0 to 120 at one step per frame, driving the prompt blink.
             tenmetsu++;
