@@ -158,17 +158,17 @@ namespace Solronor
 			MoveX += PLAYER.jumpdaiMove;
 			// Conveyor under the feet (11 pushes right, 21 left) adds 4 px; the side probe is
 			// re-sampled at the shifted position so the wall test below sees it.
-			if (chipParam8 == 11 || chipParam6 == 11 || chipParam3 == 11)
+			if (chipParam8 == mapNomber.HAGURUMA_RIGHT || chipParam6 == mapNomber.HAGURUMA_RIGHT || chipParam3 == mapNomber.HAGURUMA_RIGHT)
 			{
 				MoveX += 4f;
 				chipParam5 = this.GetChipParam(PLAYER.PlX + chipx + MoveX, PLAYER.PlY + MoveY, STAGE, SE, 999, No);
 			}
-			if (chipParam8 == 21 || chipParam6 == 21 || chipParam3 == 21)
+			if (chipParam8 == mapNomber.HAGURUMA_LEFT || chipParam6 == mapNomber.HAGURUMA_LEFT || chipParam3 == mapNomber.HAGURUMA_LEFT)
 			{
 				MoveX -= 4f;
 				chipParam2 = this.GetChipParam(PLAYER.PlX - chipx + MoveX, PLAYER.PlY + MoveY, STAGE, SE, 999, No);
 			}
-			if (chipParam7 == 61)
+			if (chipParam7 == mapNomber.ONO)
 			{
 				STAGE.onoFlag = true;
 				STAGE.onoX = (int)(PLAYER.PlX + MoveX) / 32;
@@ -178,16 +178,16 @@ namespace Solronor
 			}
 			// Touching a key anywhere on the body probes (centre excluded) removes every key of
 			// that colour from the map at once.
-			if (chipParam == 42 || chipParam2 == 42 || chipParam3 == 42 || chipParam4 == 42 || chipParam5 == 42 || chipParam6 == 42 || chipParam7 == 42 || chipParam8 == 42 || chipParam9 == 42 || chipParam10 == 42 || chipParam11 == 42 || chipParam12 == 42)
+			if (chipParam == mapNomber.KEY_RED || chipParam2 == mapNomber.KEY_RED || chipParam3 == mapNomber.KEY_RED || chipParam4 == mapNomber.KEY_RED || chipParam5 == mapNomber.KEY_RED || chipParam6 == mapNomber.KEY_RED || chipParam7 == mapNomber.KEY_RED || chipParam8 == mapNomber.KEY_RED || chipParam9 == mapNomber.KEY_RED || chipParam10 == mapNomber.KEY_RED || chipParam11 == mapNomber.KEY_RED || chipParam12 == mapNomber.KEY_RED)
 			{
 				this.keyRedFlag = true;
-				this.keyDelete(42);
+				this.keyDelete(mapNomber.KEY_RED);
 				SE.Play(2);
 			}
-			if (chipParam == 52 || chipParam2 == 52 || chipParam3 == 52 || chipParam4 == 52 || chipParam5 == 52 || chipParam6 == 52 || chipParam7 == 52 || chipParam8 == 52 || chipParam9 == 52 || chipParam10 == 52 || chipParam11 == 52 || chipParam12 == 52)
+			if (chipParam == mapNomber.KEY_BLUE || chipParam2 == mapNomber.KEY_BLUE || chipParam3 == mapNomber.KEY_BLUE || chipParam4 == mapNomber.KEY_BLUE || chipParam5 == mapNomber.KEY_BLUE || chipParam6 == mapNomber.KEY_BLUE || chipParam7 == mapNomber.KEY_BLUE || chipParam8 == mapNomber.KEY_BLUE || chipParam9 == mapNomber.KEY_BLUE || chipParam10 == mapNomber.KEY_BLUE || chipParam11 == mapNomber.KEY_BLUE || chipParam12 == mapNomber.KEY_BLUE)
 			{
 				this.keyBlueFlag = true;
-				this.keyDelete(52);
+				this.keyDelete(mapNomber.KEY_BLUE);
 				SE.Play(2);
 			}
 			// Locks fade 3 alpha per frame from 255, about 85 frames, and are removed from the map
@@ -212,27 +212,27 @@ namespace Solronor
 			}
 			if (this.keyRedFlag && this.keyRedCnt <= 0)
 			{
-				this.keyDelete(41);
+				this.keyDelete(mapNomber.KEYHOLL_RED);
 				this.keyRedFlag = false;
 			}
 			if (this.keyBlueFlag && this.keyBlueCnt <= 0)
 			{
-				this.keyDelete(51);
+				this.keyDelete(mapNomber.KEYHOLL_BLUE);
 				this.keyBlueFlag = false;
 			}
 
-			if (chipParam7 == 91)
+			if (chipParam7 == mapNomber.SWAP_BOX)
 			{
 				SWITCHBUTTON.swapFlag = true;
 			}
 			// Tile 151 is the light switch for hero 0 but shows the light goal highlight for hero
 			// 1; tile 161 is the reverse.
-			if (chipParam7 == 151  && No==0)
+			if (chipParam7 == mapNomber.GOAL_LIGHT  && No==0)
 			{
 				SWITCHBUTTON.switchflag1 = true;
 
 			}
-			else if (chipParam7 == 151 && No == 1)
+			else if (chipParam7 == mapNomber.GOAL_LIGHT && No == 1)
 			{
 				STAGE.lightGoalCnt = 60;
 			}
@@ -240,11 +240,11 @@ namespace Solronor
 			{
 				STAGE.lightGoalCnt--;
 			}
-			if (chipParam7 == 161 && No == 1)
+			if (chipParam7 == mapNomber.GOAL_DARK && No == 1)
 			{
 				SWITCHBUTTON.switchflag2 = true;
 			}
-			else if (chipParam7 == 161 && No == 0)
+			else if (chipParam7 == mapNomber.GOAL_DARK && No == 0)
 			{
 				STAGE.darkGoalCnt = 60;
 			}
@@ -295,7 +295,7 @@ namespace Solronor
 			{
 				// On a head bump, if the tile just above is empty the hero is pushed down below
 				// the ceiling tile edge before speed is reversed.
-				if (this.GetChipParam(PLAYER.PlX, PLAYER.PlY - chipy - 1f, STAGE, SE, 999, No) == 0 && (int)(PLAYER.PlY - chipy) % 32 != 0)
+				if (this.GetChipParam(PLAYER.PlX, PLAYER.PlY - chipy - 1f, STAGE, SE, 999, No) == mapNomber.SPACE && (int)(PLAYER.PlY - chipy) % 32 != 0)
 				{
 					PLAYER.PlY += (float)(32 - (int)(PLAYER.PlY - chipy) % 32 + 1);
 				}
@@ -305,7 +305,7 @@ namespace Solronor
 			{
 				// Landing snaps the feet to the tile boundary only when falling faster than one
 				// gravity step, to avoid jitter while standing.
-				if (this.GetChipParam(PLAYER.PlX, PLAYER.PlY + chipy + 1f, STAGE, SE, 999, No) == 0 && MoveY > 0.6f && (int)(PLAYER.PlY + chipy) % 32 != 0)
+				if (this.GetChipParam(PLAYER.PlX, PLAYER.PlY + chipy + 1f, STAGE, SE, 999, No) == mapNomber.SPACE && MoveY > 0.6f && (int)(PLAYER.PlY + chipy) % 32 != 0)
 				{
 					PLAYER.PlY += (float)(32 - (int)(PLAYER.PlY + chipy) % 32);
 				}
@@ -361,9 +361,9 @@ namespace Solronor
 			int chipX = ((int)X + scrollOffset) / 32;
 			int chipY = (int)Y / 32;
 			// Coins are cleared from the map when any probe touches them, so each is counted once.
-			if (Stage.MAP_DATA[chipY, chipX + scrollTile] == 30)
+			if (Stage.MAP_DATA[chipY, chipX + scrollTile] == mapNomber.COIN)
 			{
-				Stage.MAP_DATA[chipY, chipX + scrollTile] = 0;
+				Stage.MAP_DATA[chipY, chipX + scrollTile] = mapNomber.SPACE;
 				timer.coin++;
 				SE.Play(5, 1f, this.panSet(X));
 			}
@@ -371,38 +371,38 @@ namespace Solronor
 			// 102/103 are treated as their base spring types 2/3 when deciding a bounce.
 			if (chip == 102)
 			{
-				chip = 2;
+				chip = mapNomber.SPRING_TATE;
 			}
 			if (chip == 103)
 			{
-				chip = 3;
+				chip = mapNomber.SPRING_YOKO;
 			}
 			// Up-springs fire only from the feet probe; side springs fire from right-side probes
 			// to push left and left-side probes to push right.
-			if (chip == 2 && bui == 8)
+			if (chip == mapNomber.SPRING_TATE && bui == 8)
 			{
 				this.jumpDaiFlag = 1;
 				STAGE.jumpDaiSet(chipX + scrollTile, chipY, 2);
 			}
-			else if (chip == 3 && (bui == 5 || bui == 11 || bui == 12))
+			else if (chip == mapNomber.SPRING_YOKO && (bui == 5 || bui == 11 || bui == 12))
 			{
 				this.jumpDaiFlag = 2;
 				STAGE.jumpDaiSet(chipX + scrollTile, chipY, 3);
 			}
-			else if (chip == 3 && (bui == 2 || bui == 9 || bui == 10))
+			else if (chip == mapNomber.SPRING_YOKO && (bui == 2 || bui == 9 || bui == 10))
 			{
 				this.jumpDaiFlag = 3;
 				STAGE.jumpDaiSet(chipX + scrollTile, chipY, 4);
 			}
 			// Tile 71 is passable for hero 0 and tile 81 for hero 1; the other hero gets the real
 			// value.
-			if (chip == 71 && charNomber == 0)
+			if (chip == mapNomber.LIGHT_RIDE && charNomber == 0)
 			{
-				return 0;
+				return mapNomber.SPACE;
 			}
-			if (chip == 81 && charNomber == 1)
+			if (chip == mapNomber.DARK_RIDE && charNomber == 1)
 			{
-				return 0;
+				return mapNomber.SPACE;
 			}
 			return Stage.MAP_DATA[chipY, chipX + scrollTile];
 		}
@@ -418,7 +418,7 @@ namespace Solronor
 				{
 					if (Stage.MAP_DATA[i, j] == a)
 					{
-						Stage.MAP_DATA[i, j] = 0;
+						Stage.MAP_DATA[i, j] = mapNomber.SPACE;
 					}
 				}
 			}

@@ -61,78 +61,78 @@ namespace Solronor
                     // other value, while holding the button keeps it unchanged.
                     case 2:
                         {
-                            if (Stage.MAP_DATA[Y, X] != 2 && Stage.MAP_DATA[Y, X] != 3)
+                            if (Stage.MAP_DATA[Y, X] != mapNomber.SPRING_TATE && Stage.MAP_DATA[Y, X] != mapNomber.SPRING_YOKO)
                             {
-                                Stage.MAP_DATA[Y, X] = 2;
+                                Stage.MAP_DATA[Y, X] = mapNomber.SPRING_TATE;
                             }
-                            else if (Stage.MAP_DATA[Y, X] == 2 && MOUSEINPUT.leftClick == 1)
+                            else if (Stage.MAP_DATA[Y, X] == mapNomber.SPRING_TATE && MOUSEINPUT.leftClick == 1)
                             {
-                                Stage.MAP_DATA[Y, X] = 3;
+                                Stage.MAP_DATA[Y, X] = mapNomber.SPRING_YOKO;
                             }
-                            else if (Stage.MAP_DATA[Y, X] == 3 && MOUSEINPUT.leftClick == 1)
+                            else if (Stage.MAP_DATA[Y, X] == mapNomber.SPRING_YOKO && MOUSEINPUT.leftClick == 1)
                             {
-                                Stage.MAP_DATA[Y, X] = 2;
+                                Stage.MAP_DATA[Y, X] = mapNomber.SPRING_TATE;
                             }
                             break;
                         }
                     case 3:
-                        Stage.MAP_DATA[Y, X] = 11; //マウスのある場所のチップを変更する
+                        Stage.MAP_DATA[Y, X] = mapNomber.HAGURUMA_RIGHT; //マウスのある場所のチップを変更する
                         break;
                     case 4:
-                        Stage.MAP_DATA[Y, X] = 21; //マウスのある場所のチップを変更する
+                        Stage.MAP_DATA[Y, X] = mapNomber.HAGURUMA_LEFT; //マウスのある場所のチップを変更する
                         break;
                     case 5:
-                        Stage.MAP_DATA[Y, X] = 41; //マウスのある場所のチップを変更する
+                        Stage.MAP_DATA[Y, X] = mapNomber.KEYHOLL_RED; //マウスのある場所のチップを変更する
                         break;
                     case 6:
-                        Stage.MAP_DATA[Y, X] = 51; //マウスのある場所のチップを変更する
+                        Stage.MAP_DATA[Y, X] = mapNomber.KEYHOLL_BLUE; //マウスのある場所のチップを変更する
                         break;
                     case 7:
                         {
-                            if (Stage.MAP_DATA[Y, X] != 42 && Stage.MAP_DATA[Y, X] != 52)
+                            if (Stage.MAP_DATA[Y, X] != mapNomber.KEY_RED && Stage.MAP_DATA[Y, X] != mapNomber.KEY_BLUE)
                             {
-                                Stage.MAP_DATA[Y, X] = 42;
+                                Stage.MAP_DATA[Y, X] = mapNomber.KEY_RED;
                             }
-                            else if (Stage.MAP_DATA[Y, X] == 42 && MOUSEINPUT.leftClick == 1)
+                            else if (Stage.MAP_DATA[Y, X] == mapNomber.KEY_RED && MOUSEINPUT.leftClick == 1)
                             {
-                                Stage.MAP_DATA[Y, X] = 52;
+                                Stage.MAP_DATA[Y, X] = mapNomber.KEY_BLUE;
                             }
-                            else if (Stage.MAP_DATA[Y, X] == 52 && MOUSEINPUT.leftClick == 1)
+                            else if (Stage.MAP_DATA[Y, X] == mapNomber.KEY_BLUE && MOUSEINPUT.leftClick == 1)
                             {
-                                Stage.MAP_DATA[Y, X] = 42;
+                                Stage.MAP_DATA[Y, X] = mapNomber.KEY_RED;
                             }
                             break;
                         }
                     case 8:
-                        Stage.MAP_DATA[Y, X] = 31; //マウスのある場所のチップを変更する
+                        Stage.MAP_DATA[Y, X] = mapNomber.TAKE; //マウスのある場所のチップを変更する
                         break;
                     case 9:
                         {
-                            if (Stage.MAP_DATA[Y, X] != 151 && Stage.MAP_DATA[Y, X] != 161)
+                            if (Stage.MAP_DATA[Y, X] != mapNomber.GOAL_LIGHT && Stage.MAP_DATA[Y, X] != mapNomber.GOAL_DARK)
                             {
-                                Stage.MAP_DATA[Y, X] = 151;
+                                Stage.MAP_DATA[Y, X] = mapNomber.GOAL_LIGHT;
                             }
-                            else if (Stage.MAP_DATA[Y, X] == 151 && MOUSEINPUT.leftClick == 1)
+                            else if (Stage.MAP_DATA[Y, X] == mapNomber.GOAL_LIGHT && MOUSEINPUT.leftClick == 1)
                             {
-                                Stage.MAP_DATA[Y, X] = 161;
+                                Stage.MAP_DATA[Y, X] = mapNomber.GOAL_DARK;
                             }
-                            else if (Stage.MAP_DATA[Y, X] == 161 && MOUSEINPUT.leftClick == 1)
+                            else if (Stage.MAP_DATA[Y, X] == mapNomber.GOAL_DARK && MOUSEINPUT.leftClick == 1)
                             {
-                                Stage.MAP_DATA[Y, X] = 151;
+                                Stage.MAP_DATA[Y, X] = mapNomber.GOAL_LIGHT;
                             }
                             break;
                         }
                     case 11:
-                        Stage.MAP_DATA[Y, X] = 91; //マウスのある場所のチップを変更する
+                        Stage.MAP_DATA[Y, X] = mapNomber.SWAP_BOX; //マウスのある場所のチップを変更する
                         break;
                     case 12:
-                        Stage.MAP_DATA[Y, X] = 61; //マウスのある場所のチップを変更する
+                        Stage.MAP_DATA[Y, X] = mapNomber.ONO; //マウスのある場所のチップを変更する
                         break;
                     case 13:
-                        Stage.MAP_DATA[Y, X] = 71; //マウスのある場所のチップを変更する
+                        Stage.MAP_DATA[Y, X] = mapNomber.LIGHT_RIDE; //マウスのある場所のチップを変更する
                         break;
                     case 14:
-                        Stage.MAP_DATA[Y, X] = 81; //マウスのある場所のチップを変更する
+                        Stage.MAP_DATA[Y, X] = mapNomber.DARK_RIDE; //マウスのある場所のチップを変更する
                         break;
                 }
             }
@@ -154,11 +154,11 @@ namespace Solronor
                     {
                         if (X < 1 || X > 30 || Y < 2 || Y > 22)  //座標軸X=0→31までの画面座標
                         {
-                            Stage.MAP_DATA[Y, X] = 1;
+                            Stage.MAP_DATA[Y, X] = mapNomber.NORMAL_BOX;
                         }
                         else
                         {
-                            Stage.MAP_DATA[Y, X] = 0;
+                            Stage.MAP_DATA[Y, X] = mapNomber.SPACE;
                         }
                     }
                 }
