@@ -24,13 +24,13 @@ namespace Solronor
 			PLAYER.arukiflag = 0;
 			if (KEYINPUT.RIGHT > 0)
 			{
-				MoveX += 6f;
+				MoveX += Define.SPEED;
 				PLAYER.muki = 0;
 				PLAYER.arukiflag = 1;
 			}
 			else if (KEYINPUT.LEFT > 0)
 			{
-				MoveX -= 6f;
+				MoveX -= Define.SPEED;
 				PLAYER.muki = 1;
 				PLAYER.arukiflag = 1;
 			}
@@ -44,7 +44,7 @@ namespace Solronor
 				{
 					SE.Play(1, 0.2f, SWITCHBUTTON.panSet(PLAYER.PlX));
 				}
-				PLAYER.DownSp = -14f;
+				PLAYER.DownSp = -Define.JUMP_POWER;
 				PLAYER.PlJumpFlag = 1;
 			}
 			// Gravity, collision and pickups run before the frame is chosen, so the animation
@@ -96,15 +96,15 @@ namespace Solronor
 		{
 			// Gravity 0.6 per frame; the step is capped at 14 so a fall never skips a 32-pixel
 			// tile, while DownSp itself keeps growing.
-			PLAYER.DownSp += 0.6f;
+			PLAYER.DownSp += Define.G;
 			MoveY = PLAYER.DownSp;
-			if (MoveY >= 14f)
+			if (MoveY >= Define.DOWNSP_MAX)
 			{
-				MoveY = 14f;
+				MoveY = Define.DOWNSP_MAX;
 			}
 			float chipx = 13f;
 			float chipy = 20f;
-			int tileX = (int)PLAYER.PlX / 32;
+			int tileX = (int)PLAYER.PlX / Define.CHIP_SIZE;
 			// Reset before sampling; GetChipParam sets it when a spring tile is touched by the
 			// matching probe.
 			this.jumpDaiFlag = 0;
@@ -171,10 +171,10 @@ namespace Solronor
 			if (chipParam7 == mapNomber.ONO)
 			{
 				STAGE.onoFlag = true;
-				STAGE.onoX = (int)(PLAYER.PlX + MoveX) / 32;
+				STAGE.onoX = (int)(PLAYER.PlX + MoveX) / Define.CHIP_SIZE;
 				// Records the tile above the head probe for the stage; the -1 moves one tile
 				// higher.
-				STAGE.onoY = (int)((PLAYER.PlY - chipy) / 32f) - 1;
+				STAGE.onoY = (int)((PLAYER.PlY - chipy) / Define.CHIP_SIZE) - 1;
 			}
 			// Touching a key anywhere on the body probes (centre excluded) removes every key of
 			// that colour from the map at once.
@@ -277,7 +277,7 @@ namespace Solronor
 				{
 					if (MoveX < 0f)
 					{
-						PLAYER.PlX = (float)(tileX * 32 + (int)chipx);
+						PLAYER.PlX = (float)(tileX * Define.CHIP_SIZE + (int)chipx);
 						MoveX = 0f;
 						MoveX = 0f;
 					}
@@ -286,7 +286,7 @@ namespace Solronor
 				{
 					if (MoveX > 0f)
 					{
-						PLAYER.PlX = (float)(tileX * 32 + 31 - (int)chipx);
+						PLAYER.PlX = (float)(tileX * Define.CHIP_SIZE + 31 - (int)chipx);
 						MoveX = 0f;
 					}
 				}
@@ -295,9 +295,9 @@ namespace Solronor
 			{
 				// On a head bump, if the tile just above is empty the hero is pushed down below
 				// the ceiling tile edge before speed is reversed.
-				if (this.GetChipParam(PLAYER.PlX, PLAYER.PlY - chipy - 1f, STAGE, SE, 999, No) == mapNomber.SPACE && (int)(PLAYER.PlY - chipy) % 32 != 0)
+				if (this.GetChipParam(PLAYER.PlX, PLAYER.PlY - chipy - 1f, STAGE, SE, 999, No) == mapNomber.SPACE && (int)(PLAYER.PlY - chipy) % Define.CHIP_SIZE != 0)
 				{
-					PLAYER.PlY += (float)(32 - (int)(PLAYER.PlY - chipy) % 32 + 1);
+					PLAYER.PlY += (float)(Define.CHIP_SIZE - (int)(PLAYER.PlY - chipy) % Define.CHIP_SIZE + 1);
 				}
 				PLAYER.DownSp *= -1f;
 			}
@@ -305,9 +305,9 @@ namespace Solronor
 			{
 				// Landing snaps the feet to the tile boundary only when falling faster than one
 				// gravity step, to avoid jitter while standing.
-				if (this.GetChipParam(PLAYER.PlX, PLAYER.PlY + chipy + 1f, STAGE, SE, 999, No) == mapNomber.SPACE && MoveY > 0.6f && (int)(PLAYER.PlY + chipy) % 32 != 0)
+				if (this.GetChipParam(PLAYER.PlX, PLAYER.PlY + chipy + 1f, STAGE, SE, 999, No) == mapNomber.SPACE && MoveY > Define.G && (int)(PLAYER.PlY + chipy) % Define.CHIP_SIZE != 0)
 				{
-					PLAYER.PlY += (float)(32 - (int)(PLAYER.PlY + chipy) % 32);
+					PLAYER.PlY += (float)(Define.CHIP_SIZE - (int)(PLAYER.PlY + chipy) % Define.CHIP_SIZE);
 				}
 				PLAYER.DownSp = 0f;
 				PLAYER.PlJumpFlag = 0;
@@ -356,10 +356,10 @@ namespace Solronor
 			{
 				Y = 767f;
 			}
-			int scrollTile = Game1.Scroll_Ber / 32;
-			int scrollOffset = Game1.Scroll_Ber % 32;
-			int chipX = ((int)X + scrollOffset) / 32;
-			int chipY = (int)Y / 32;
+			int scrollTile = Game1.Scroll_Ber / Define.CHIP_SIZE;
+			int scrollOffset = Game1.Scroll_Ber % Define.CHIP_SIZE;
+			int chipX = ((int)X + scrollOffset) / Define.CHIP_SIZE;
+			int chipY = (int)Y / Define.CHIP_SIZE;
 			// Coins are cleared from the map when any probe touches them, so each is counted once.
 			if (Stage.MAP_DATA[chipY, chipX + scrollTile] == mapNomber.COIN)
 			{
@@ -412,9 +412,9 @@ namespace Solronor
 		/// </summary>
 		public void keyDelete(int a)
 		{
-			for (int i = 0; i < 24; i++)
+			for (int i = 0; i < Define.CHIP_Y; i++)
 			{
-				for (int j = 0; j < 32; j++)
+				for (int j = 0; j < Define.CHIP_X; j++)
 				{
 					if (Stage.MAP_DATA[i, j] == a)
 					{
@@ -579,8 +579,8 @@ namespace Solronor
 			this.swapCnt = 0;
 			this.swapkakudo1 = Math.Atan2((double)((int)PLAYER2.PlY - (int)PLAYER.PlY), (double)((int)PLAYER2.PlX - (int)PLAYER.PlX));
 			this.swapkakudo2 = Math.Atan2((double)((int)PLAYER.PlY - (int)PLAYER2.PlY), (double)((int)PLAYER.PlX - (int)PLAYER2.PlX));
-			this.swapkakudo1 = this.swapkakudo1 * 180.0 / 3.14159011840820313;
-			this.swapkakudo2 = this.swapkakudo2 * 180.0 / 3.14159011840820313;
+			this.swapkakudo1 = this.swapkakudo1 * 180.0 / Define.PI;
+			this.swapkakudo2 = this.swapkakudo2 * 180.0 / Define.PI;
 			int distanceX = Math.Abs((int)PLAYER2.PlX - (int)PLAYER.PlX);
 			int distanceY = Math.Abs((int)PLAYER2.PlY - (int)PLAYER.PlY);
 			if (distanceX >= distanceY)

@@ -168,7 +168,7 @@ namespace Solronor
 			hiscoreCnt = 0;
 			hiscoreFlag = false;
 			// The result digits start 1024 px to the right and slide in from there.
-			sride = 1024;
+			sride = Define.SCREEN_WIDTH;
 			sentakushi = 0;
 			for (int i = 0; i < 3; i++)
 			{
@@ -206,7 +206,7 @@ namespace Solronor
 			{
 				// Stage 20 uses a different title image. Its first menu entry also reuses
 				// clearSentaku[1] at the second entry's x position.
-				if (NowStage != 20)
+				if (NowStage != Define.STAGE_MAX)
 				{
 					spriteBatch.Draw(clearSpriteImg, new Vector2(330f, 100f), null, Color.White, 0f, new Vector2(0f, 0f), new Vector2(1f, 1f), SpriteEffects.None, 0f);
 				}
@@ -222,7 +222,7 @@ namespace Solronor
 				{
 					coinResultdraw(spriteBatch, TIMER, STAGENAME, PAUSE);
 				}
-				if (NowStage != 20)
+				if (NowStage != Define.STAGE_MAX)
 				{
 					spriteBatch.Draw(clearSentaku[0], new Vector2(325f, 500f), null, sentakuColor[0], 0f, new Vector2(0f, 0f), new Vector2(1f, 1f), SpriteEffects.None, 0f);
 				}

@@ -47,8 +47,8 @@ namespace Solronor
             {
                 // Mouse pixels become cell indices. A position outside the 32 by 24 grid would
                 // index past MAP_DATA.
-                int X = MOUSEINPUT.X / 32;
-                int Y = MOUSEINPUT.Y / 32;//クリックした箇所の座標配列を取得
+                int X = MOUSEINPUT.X / Define.CHIP_SIZE;
+                int Y = MOUSEINPUT.Y / Define.CHIP_SIZE;//クリックした箇所の座標配列を取得
                 switch (chip)
                 {
 
@@ -148,11 +148,11 @@ namespace Solronor
             // interior (x 1 to 30, y 2 to 22) becomes 0.
             if (KEYINPUT.A > 0 && KEYINPUT.L > 0)
             {
-                for (int Y = 0; Y < 24; Y++)
+                for (int Y = 0; Y < Define.CHIP_Y; Y++)
                 {
-                    for (int X = 0; X < 32; X++)
+                    for (int X = 0; X < Define.CHIP_X; X++)
                     {
-                        if (X < 1 || X > 30 || Y < 2 || Y > 22)  //座標軸X=0→31までの画面座標
+                        if (X < Define.DMAP_X_START || X > Define.DMAP_X_END || Y < Define.DMAP_Y_START || Y > Define.DMAP_Y_END)  //座標軸X=0→31までの画面座標
                         {
                             Stage.MAP_DATA[Y, X] = mapNomber.NORMAL_BOX;
                         }
@@ -171,9 +171,9 @@ namespace Solronor
                 // "0*3.1*1".
                 int konkai = -100, renzoku = 1;
                 editHozon = "";
-                for (int i = 2; i < 23; i++)
+                for (int i = Define.DMAP_Y_START; i <= Define.DMAP_Y_END; i++)
                 {
-                    for (int ii = 1; ii < 31; ii++)
+                    for (int ii = Define.DMAP_X_START; ii <= Define.DMAP_X_END; ii++)
                     {
                         if (konkai == -100)//最初
                         {
@@ -194,7 +194,7 @@ namespace Solronor
                             }
                             // The final run has no following change to flush it, so it is written
                             // after the last interior cell (30, 22).
-                            if (ii == 30 && i == 22)
+                            if (ii == Define.DMAP_X_END && i == Define.DMAP_Y_END)
                             {
                                 editHozon = editHozon + konkai + "*" + renzoku;
                             }
@@ -214,9 +214,9 @@ namespace Solronor
                 Encoding enc = Encoding.GetEncoding("Shift_JIS");//文字コードをShift-JISにする
                 StreamWriter sr = new StreamWriter("asr.txt", false, enc);
                 int konkai = -100, renzoku = 1;
-                for (int i = 2; i < 23; i++)
+                for (int i = Define.DMAP_Y_START; i <= Define.DMAP_Y_END; i++)
                 {
-                    for (int ii = 1; ii < 31; ii++)
+                    for (int ii = Define.DMAP_X_START; ii <= Define.DMAP_X_END; ii++)
                     {
                         if (konkai == -100)//最初
                         {
@@ -236,7 +236,7 @@ namespace Solronor
                                 sr.Write(".");
                                 renzoku = 1; konkai = Stage.MAP_DATA[i, ii];
                             }
-                            if (ii == 30 && i == 22)
+                            if (ii == Define.DMAP_X_END && i == Define.DMAP_Y_END)
                             {
                                 sr.Write(konkai + "*" + renzoku);
                                 sr.Write(";");

@@ -36,7 +36,7 @@ namespace Solronor
 				break;
 			}
 			// Stage 20 is last: no increment, back to mainstep 4.
-			if (STAGECHOOSE.cursor == 20)
+			if (STAGECHOOSE.cursor == Define.STAGE_MAX)
 			{
 				Game1.mainstep = stepNomber.HONPEN_INI;
 				return;

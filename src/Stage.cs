@@ -201,8 +201,8 @@ namespace Solronor
                     {
                         if (kibakoFlag[i] != 0) continue;
                         kibakoFlag[i] = 1;
-                        kibakoX[i] = X * 32;
-                        kibakoY[i] = Y * 32;
+                        kibakoX[i] = X * Define.CHIP_SIZE;
+                        kibakoY[i] = Y * Define.CHIP_SIZE;
                         kibakoVY[i] = 0;
                         MAP_DATA[Y, X] = mapNomber.SPACE;
                         kibakocnt++;
@@ -215,8 +215,8 @@ namespace Solronor
                 if (kibakoFlag[i] == 0) continue;
                 kibakoVY[i] = Math.Min(kibakoVY[i] + Define.G, Define.DOWNSP_MAX);
                 kibakoY[i] += kibakoVY[i];
-                int X = (int)kibakoX[i] / 32;
-                int Y = (int)kibakoY[i] / 32;
+                int X = (int)kibakoX[i] / Define.CHIP_SIZE;
+                int Y = (int)kibakoY[i] / Define.CHIP_SIZE;
                 // 下に何かあれば止まる。先に止まった竹と重なったら、その上に載る
                 if (MAP_DATA[Y + 1, X] != mapNomber.SPACE || MAP_DATA[Y, X] != mapNomber.SPACE)
                 {
@@ -260,7 +260,7 @@ namespace Solronor
                 {
                     if ((lightGoalCnt > 0 && MAP_DATA[Y, X] == mapNomber.GOAL_LIGHT) || (darkGoalCnt > 0 && MAP_DATA[Y, X] == mapNomber.GOAL_DARK))
                     {
-                        spriteBatch.Draw(mapchip[12], new Vector2(X * 32, Y * 32), Color.White);
+                        spriteBatch.Draw(mapchip[12], new Vector2(X * Define.CHIP_SIZE, Y * Define.CHIP_SIZE), Color.White);
                     }
                 }
             }

@@ -36,8 +36,8 @@ namespace Solronor
             if (KEYINPUT.RIGHT == 1) { cursor += 1; cursorChangeFlag = true; }
             // The cursor wraps across 20 stages laid out as two rows of ten. For example, UP from
             // 3 gives -7 and wraps to 13, and RIGHT from 20 wraps to 1.
-            if (cursor < 1) { cursor += 20; }
-            if (cursor > 20) { cursor -= 20; }
+            if (cursor < 1) { cursor += Define.STAGE_MAX; }
+            if (cursor > Define.STAGE_MAX) { cursor -= Define.STAGE_MAX; }
             // The map preview, background and best time are reloaded only when the cursor moved,
             // not on every frame.
             if (cursorChangeFlag == true)

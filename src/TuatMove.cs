@@ -894,8 +894,8 @@ namespace Solronor
 				// degrees, which survive the int truncation in step 46 exactly.
 				this.swapkakudo1 = Math.Atan2((double)((int)this.guideY[1] - (int)this.guideY[0]), (double)((int)this.guideX[1] - (int)this.guideX[0]));
 				this.swapkakudo2 = Math.Atan2((double)((int)this.guideY[0] - (int)this.guideY[1]), (double)((int)this.guideX[0] - (int)this.guideX[1]));
-				this.swapkakudo1 = this.swapkakudo1 * 180.0 / 3.1415901184082031;
-				this.swapkakudo2 = this.swapkakudo2 * 180.0 / 3.1415901184082031;
+				this.swapkakudo1 = this.swapkakudo1 * 180.0 / Define.PI;
+				this.swapkakudo2 = this.swapkakudo2 * 180.0 / Define.PI;
 				// Only the horizontal gap is used as the travel distance, so the markers meet only
 				// while both Y values are equal. Example: 520 - 370 = 150, and 150 / swapSpeed 30
 				// moves each marker 5 px per frame.
