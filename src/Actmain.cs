@@ -199,7 +199,7 @@ namespace Solronor
 				{
 					this.keyRedCnt = 0;
 				}
-				STAGE.lockRed = new Color(255, 255, 255, (int)((byte)this.keyRedCnt));
+				STAGE.lockRed = new Color(255, 255, 255, this.keyRedCnt);
 			}
 			if (this.keyBlueFlag && this.keyBlueCnt > 0)
 			{
@@ -208,7 +208,7 @@ namespace Solronor
 				{
 					this.keyBlueCnt = 0;
 				}
-				STAGE.lockBlue = new Color(255, 255, 255, (int)((byte)this.keyBlueCnt));
+				STAGE.lockBlue = new Color(255, 255, 255, this.keyBlueCnt);
 			}
 			if (this.keyRedFlag && this.keyRedCnt <= 0)
 			{
@@ -277,7 +277,7 @@ namespace Solronor
 				{
 					if (MoveX < 0f)
 					{
-						PLAYER.PlX = (float)(tileX * Define.CHIP_SIZE + (int)chipx);
+						PLAYER.PlX = tileX * Define.CHIP_SIZE + (int)chipx;
 						MoveX = 0f;
 						MoveX = 0f;
 					}
@@ -286,7 +286,7 @@ namespace Solronor
 				{
 					if (MoveX > 0f)
 					{
-						PLAYER.PlX = (float)(tileX * Define.CHIP_SIZE + 31 - (int)chipx);
+						PLAYER.PlX = tileX * Define.CHIP_SIZE + 31 - (int)chipx;
 						MoveX = 0f;
 					}
 				}
@@ -297,7 +297,7 @@ namespace Solronor
 				// the ceiling tile edge before speed is reversed.
 				if (this.GetChipParam(PLAYER.PlX, PLAYER.PlY - chipy - 1f, STAGE, SE, 999, No) == mapNomber.SPACE && (int)(PLAYER.PlY - chipy) % Define.CHIP_SIZE != 0)
 				{
-					PLAYER.PlY += (float)(Define.CHIP_SIZE - (int)(PLAYER.PlY - chipy) % Define.CHIP_SIZE + 1);
+					PLAYER.PlY += Define.CHIP_SIZE - (int)(PLAYER.PlY - chipy) % Define.CHIP_SIZE + 1;
 				}
 				PLAYER.DownSp *= -1f;
 			}
@@ -307,7 +307,7 @@ namespace Solronor
 				// gravity step, to avoid jitter while standing.
 				if (this.GetChipParam(PLAYER.PlX, PLAYER.PlY + chipy + 1f, STAGE, SE, 999, No) == mapNomber.SPACE && MoveY > Define.G && (int)(PLAYER.PlY + chipy) % Define.CHIP_SIZE != 0)
 				{
-					PLAYER.PlY += (float)(Define.CHIP_SIZE - (int)(PLAYER.PlY + chipy) % Define.CHIP_SIZE);
+					PLAYER.PlY += Define.CHIP_SIZE - (int)(PLAYER.PlY + chipy) % Define.CHIP_SIZE;
 				}
 				PLAYER.DownSp = 0f;
 				PLAYER.PlJumpFlag = 0;
@@ -493,13 +493,13 @@ namespace Solronor
 					{
 						this.lightSpin = 0;
 					}
-					spriteBatch.Draw(this.lightgokouImg, new Vector2(PLAYER.PlX + 6f, PLAYER.PlY - 4f), null, new Color(255, 0, 0, 200), MathHelper.ToRadians((float)this.lightSpin), new Vector2(60f, 60f), new Vector2(1f, 1f), SpriteEffects.None, 0f);
+					spriteBatch.Draw(this.lightgokouImg, new Vector2(PLAYER.PlX + 6f, PLAYER.PlY - 4f), null, new Color(255, 0, 0, 200), MathHelper.ToRadians(this.lightSpin), new Vector2(60f, 60f), new Vector2(1f, 1f), SpriteEffects.None, 0f);
 				}
 				if (No == 1)
 				{
 					// Reuses lightSpin, which only hero 0's draw advances, so both auras turn
 					// together.
-					spriteBatch.Draw(this.darkgokouImg, new Vector2(PLAYER.PlX + 6f, PLAYER.PlY - 4f), null, Color.White, MathHelper.ToRadians((float)this.lightSpin), new Vector2(60f, 60f), new Vector2(1f, 1f), SpriteEffects.None, 0f);
+					spriteBatch.Draw(this.darkgokouImg, new Vector2(PLAYER.PlX + 6f, PLAYER.PlY - 4f), null, Color.White, MathHelper.ToRadians(this.lightSpin), new Vector2(60f, 60f), new Vector2(1f, 1f), SpriteEffects.None, 0f);
 				}
 			}
 			// SpinR 61 marks the travel phase of the swap, when the hero sprite is hidden.
@@ -533,26 +533,26 @@ namespace Solronor
 					if (this.SpinR == 61)
 					{
 						this.swapCnt++;
-						if ((float)this.swapCnt > this.swapSpeed + 1f)
+						if (this.swapCnt > this.swapSpeed + 1f)
 						{
 							this.SpinR = 62;
 							Game1.mainstep = stepNomber.SWAP_CHANGE;
 						}
 						// Each frame the orb moves swapLonger/swapSpeed along the line to the
 						// other hero; with distance 300 and speed 30 that is 10 px per frame.
-						this.swapLightX += (float)Math.Cos((double)MathHelper.ToRadians((float)((int)this.swapkakudo1))) * this.swapLonger / this.swapSpeed;
-						this.swapLightY += (float)Math.Sin((double)MathHelper.ToRadians((float)((int)this.swapkakudo1))) * this.swapLonger / this.swapSpeed;
+						this.swapLightX += (float)Math.Cos(MathHelper.ToRadians((int)this.swapkakudo1)) * this.swapLonger / this.swapSpeed;
+						this.swapLightY += (float)Math.Sin(MathHelper.ToRadians((int)this.swapkakudo1)) * this.swapLonger / this.swapSpeed;
 					}
-					spriteBatch.Draw(this.lightgokouImg, new Vector2((float)((int)this.swapLightX), (float)((int)this.swapLightY)), null, new Color(255, 0, 0, 200), MathHelper.ToRadians((float)this.SpinSwap), new Vector2((float)this.SpinR, (float)this.SpinR), new Vector2(1f, 1f), SpriteEffects.None, 0f);
+					spriteBatch.Draw(this.lightgokouImg, new Vector2((int)this.swapLightX, (int)this.swapLightY), null, new Color(255, 0, 0, 200), MathHelper.ToRadians(this.SpinSwap), new Vector2(this.SpinR, this.SpinR), new Vector2(1f, 1f), SpriteEffects.None, 0f);
 				}
 				if (No == 1)
 				{
 					if (this.SpinR == 61)
 					{
-						this.swapDarkX += (float)Math.Cos((double)MathHelper.ToRadians((float)((int)this.swapkakudo2))) * this.swapLonger / this.swapSpeed;
-						this.swapDarkY += (float)Math.Sin((double)MathHelper.ToRadians((float)((int)this.swapkakudo2))) * this.swapLonger / this.swapSpeed;
+						this.swapDarkX += (float)Math.Cos(MathHelper.ToRadians((int)this.swapkakudo2)) * this.swapLonger / this.swapSpeed;
+						this.swapDarkY += (float)Math.Sin(MathHelper.ToRadians((int)this.swapkakudo2)) * this.swapLonger / this.swapSpeed;
 					}
-					spriteBatch.Draw(this.darkgokouImg, new Vector2((float)((int)this.swapDarkX), (float)((int)this.swapDarkY)), null, Color.White, MathHelper.ToRadians((float)this.SpinSwap), new Vector2((float)this.SpinR, (float)this.SpinR), new Vector2(1f, 1f), SpriteEffects.None, 0f);
+					spriteBatch.Draw(this.darkgokouImg, new Vector2((int)this.swapDarkX, (int)this.swapDarkY), null, Color.White, MathHelper.ToRadians(this.SpinSwap), new Vector2(this.SpinR, this.SpinR), new Vector2(1f, 1f), SpriteEffects.None, 0f);
 				}
 			}
 		}
@@ -561,7 +561,7 @@ namespace Solronor
         {
             if (this.blackPouseFlag)
             {
-                this.blackPouseColor = new Color(255, 255, 255, (int)((byte)this.blackPouseCnt));
+                this.blackPouseColor = new Color(255, 255, 255, this.blackPouseCnt);
                 spriteBatch.Draw(CLEAR.blackBackImg, new Vector2(0f, 0f), null, this.blackPouseColor, 0f, new Vector2(0f, 0f), new Vector2(1.28f, 1.28f), SpriteEffects.None, 0f);
             }
         }
@@ -577,19 +577,19 @@ namespace Solronor
 			this.swapDarkX = PLAYER2.PlX + 6f;
 			this.swapDarkY = PLAYER2.PlY - 4f;
 			this.swapCnt = 0;
-			this.swapkakudo1 = Math.Atan2((double)((int)PLAYER2.PlY - (int)PLAYER.PlY), (double)((int)PLAYER2.PlX - (int)PLAYER.PlX));
-			this.swapkakudo2 = Math.Atan2((double)((int)PLAYER.PlY - (int)PLAYER2.PlY), (double)((int)PLAYER.PlX - (int)PLAYER2.PlX));
+			this.swapkakudo1 = Math.Atan2((int)PLAYER2.PlY - (int)PLAYER.PlY, (int)PLAYER2.PlX - (int)PLAYER.PlX);
+			this.swapkakudo2 = Math.Atan2((int)PLAYER.PlY - (int)PLAYER2.PlY, (int)PLAYER.PlX - (int)PLAYER2.PlX);
 			this.swapkakudo1 = this.swapkakudo1 * 180.0 / Define.PI;
 			this.swapkakudo2 = this.swapkakudo2 * 180.0 / Define.PI;
 			int distanceX = Math.Abs((int)PLAYER2.PlX - (int)PLAYER.PlX);
 			int distanceY = Math.Abs((int)PLAYER2.PlY - (int)PLAYER.PlY);
 			if (distanceX >= distanceY)
 			{
-				this.swapLonger = (float)distanceX;
+				this.swapLonger = distanceX;
 			}
 			else
 			{
-				this.swapLonger = (float)distanceY;
+				this.swapLonger = distanceY;
 			}
 			this.swapblackLevel = 0;
 			this.SpinSwap = 0;
@@ -619,7 +619,7 @@ namespace Solronor
 					Game1.mainstep = stepNomber.HONPEN_MAIN;
 				}
 			}
-			this.blackPouseColor = new Color(255, 255, 255, (int)((byte)this.swapblackLevel));
+			this.blackPouseColor = new Color(255, 255, 255, this.swapblackLevel);
 			spriteBatch.Draw(CLEAR.blackBackImg, new Vector2(0f, 0f), null, this.blackPouseColor, 0f, new Vector2(0f, 0f), new Vector2(1.28f, 1.28f), SpriteEffects.None, 0f);
 		}
 

@@ -24,23 +24,23 @@ namespace Solronor
             {
                 case 1:
                     blackLevel = blackLevel + 15;
-                    blackColor = new Color((byte)(0), (byte)(0), (byte)(0), ((byte)blackLevel));
+                    blackColor = new Color(0, 0, 0, (int)(byte)blackLevel);
                     if (blackLevel >= 255 || KEYINPUT.Z == 1)
                     {
                         blackLevel = 255;
-                        blackColor = new Color((byte)(0), (byte)(0), (byte)(0), ((byte)blackLevel));
+                        blackColor = new Color(0, 0, 0, (int)(byte)blackLevel);
                         return true;
                     }
                     break;
                 case 2:
                     blackLevel -= 15;
-                    blackColor = new Color((byte)(0), (byte)(0), (byte)(0), ((byte)blackLevel));
+                    blackColor = new Color(0, 0, 0, (int)(byte)blackLevel);
                     // Stopping at 15 or below keeps blackLevel from going negative before the byte
                     // cast. Clearing blackOutFlag then stops draw from covering the screen.
                     if (blackLevel <= 15 || KEYINPUT.Z == 1)
                     {
                         blackLevel = 0;
-                        blackColor = new Color((byte)(0), (byte)(0), (byte)(0), ((byte)blackLevel));
+                        blackColor = new Color(0, 0, 0, (int)(byte)blackLevel);
                         blackOutFlag = false;
                         return true;
                     }

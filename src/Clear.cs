@@ -261,15 +261,15 @@ namespace Solronor
 			{
 				if (TIMER.timeSec >= 100)
 				{
-					spriteBatch.Draw(STAGENAME.stageNomImg, new Vector2(sride + 395, 290f), new Rectangle?(new Rectangle(35 * (TIMER.timeSec / 100), 0, 35, 50)), Color.White, 0f, new Vector2(0f, 0f), new Vector2(1f, 1f), SpriteEffects.None, 0f);
+					spriteBatch.Draw(STAGENAME.stageNomImg, new Vector2(sride + 395, 290f), new Rectangle(35 * (TIMER.timeSec / 100), 0, 35, 50), Color.White, 0f, new Vector2(0f, 0f), new Vector2(1f, 1f), SpriteEffects.None, 0f);
 				}
 				if (TIMER.timeSec >= 10)
 				{
-					spriteBatch.Draw(STAGENAME.stageNomImg, new Vector2(sride + 430, 290f), new Rectangle?(new Rectangle(35 * (TIMER.timeSec % 100 / 10), 0, 35, 50)), Color.White, 0f, new Vector2(0f, 0f), new Vector2(1f, 1f), SpriteEffects.None, 0f);
+					spriteBatch.Draw(STAGENAME.stageNomImg, new Vector2(sride + 430, 290f), new Rectangle(35 * (TIMER.timeSec % 100 / 10), 0, 35, 50), Color.White, 0f, new Vector2(0f, 0f), new Vector2(1f, 1f), SpriteEffects.None, 0f);
 				}
-				spriteBatch.Draw(STAGENAME.stageNomImg, new Vector2(sride + 465, 290f), new Rectangle?(new Rectangle(35 * (TIMER.timeSec % 10), 0, 35, 50)), Color.White, 0f, new Vector2(0f, 0f), new Vector2(1f, 1f), SpriteEffects.None, 0f);
+				spriteBatch.Draw(STAGENAME.stageNomImg, new Vector2(sride + 465, 290f), new Rectangle(35 * (TIMER.timeSec % 10), 0, 35, 50), Color.White, 0f, new Vector2(0f, 0f), new Vector2(1f, 1f), SpriteEffects.None, 0f);
 				spriteBatch.DrawString(Game1.fontArial, ".", new Vector2(sride + 505, 309f), Color.White, 0f, Game1.fontArial.MeasureString("") / 2f, new Vector2(1.3f, 1.3f), SpriteEffects.None, 0.1f);
-				spriteBatch.Draw(STAGENAME.stageNomImg, new Vector2(sride + 515, 290f), new Rectangle?(new Rectangle(35 * TIMER.timeSyousu, 0, 35, 50)), Color.White, 0f, new Vector2(0f, 0f), new Vector2(1f, 1f), SpriteEffects.None, 0f);
+				spriteBatch.Draw(STAGENAME.stageNomImg, new Vector2(sride + 515, 290f), new Rectangle(35 * TIMER.timeSyousu, 0, 35, 50), Color.White, 0f, new Vector2(0f, 0f), new Vector2(1f, 1f), SpriteEffects.None, 0f);
 			}
 			// hiscoreCnt runs 1..120 and then resets. The text shows while hiscoreCnt / 60 is odd,
 			// that is from 60 to 120, so it blinks.
@@ -291,7 +291,7 @@ namespace Solronor
 			{
 				if (SAVEDATA.hiscore[NowStage] >= 1000)
 				{
-					spriteBatch.Draw(STAGENAME.stageNomImg, new Vector2(sride + 395, 410f), new Rectangle?(new Rectangle(35 * (SAVEDATA.hiscore[NowStage] / 1000), 0, 35, 50)), Color.White, 0f, new Vector2(0f, 0f), new Vector2(1f, 1f), SpriteEffects.None, 0f);
+					spriteBatch.Draw(STAGENAME.stageNomImg, new Vector2(sride + 395, 410f), new Rectangle(35 * (SAVEDATA.hiscore[NowStage] / 1000), 0, 35, 50), Color.White, 0f, new Vector2(0f, 0f), new Vector2(1f, 1f), SpriteEffects.None, 0f);
 				}
 				if (SAVEDATA.hiscore[NowStage] >= 100)
 				{
@@ -299,11 +299,11 @@ namespace Solronor
 					// seconds.
 					int num = SAVEDATA.hiscore[NowStage] % 1000;
 					num /= 100;
-					spriteBatch.Draw(STAGENAME.stageNomImg, new Vector2(sride + 430, 410f), new Rectangle?(new Rectangle(35 * num, 0, 35, 50)), Color.White, 0f, new Vector2(0f, 0f), new Vector2(1f, 1f), SpriteEffects.None, 0f);
+					spriteBatch.Draw(STAGENAME.stageNomImg, new Vector2(sride + 430, 410f), new Rectangle(35 * num, 0, 35, 50), Color.White, 0f, new Vector2(0f, 0f), new Vector2(1f, 1f), SpriteEffects.None, 0f);
 				}
-				spriteBatch.Draw(STAGENAME.stageNomImg, new Vector2(sride + 465, 410f), new Rectangle?(new Rectangle(35 * (SAVEDATA.hiscore[NowStage] % 100 / 10), 0, 35, 50)), Color.White, 0f, new Vector2(0f, 0f), new Vector2(1f, 1f), SpriteEffects.None, 0f);
+				spriteBatch.Draw(STAGENAME.stageNomImg, new Vector2(sride + 465, 410f), new Rectangle(35 * (SAVEDATA.hiscore[NowStage] % 100 / 10), 0, 35, 50), Color.White, 0f, new Vector2(0f, 0f), new Vector2(1f, 1f), SpriteEffects.None, 0f);
 				spriteBatch.DrawString(Game1.fontArial, ".", new Vector2(sride + 505, 429f), Color.White, 0f, Game1.fontArial.MeasureString("") / 2f, new Vector2(1.3f, 1.3f), SpriteEffects.None, 0.1f);
-				spriteBatch.Draw(STAGENAME.stageNomImg, new Vector2(sride + 515, 410f), new Rectangle?(new Rectangle(35 * (SAVEDATA.hiscore[NowStage] % 10), 0, 35, 50)), Color.White, 0f, new Vector2(0f, 0f), new Vector2(1f, 1f), SpriteEffects.None, 0f);
+				spriteBatch.Draw(STAGENAME.stageNomImg, new Vector2(sride + 515, 410f), new Rectangle(35 * (SAVEDATA.hiscore[NowStage] % 10), 0, 35, 50), Color.White, 0f, new Vector2(0f, 0f), new Vector2(1f, 1f), SpriteEffects.None, 0f);
 			}
 			spriteBatch.Draw(timeSaisokuImg, new Vector2(455f, 380f), null, Color.White, 0f, new Vector2(0f, 0f), new Vector2(1f, 1f), SpriteEffects.None, 0f);
 			spriteBatch.Draw(timeNowTimeImg, new Vector2(455f, 260f), null, Color.White, 0f, new Vector2(0f, 0f), new Vector2(1f, 1f), SpriteEffects.None, 0f);
@@ -337,15 +337,15 @@ namespace Solronor
 			{
 				if (TIMER.timeSec >= 100)
 				{
-					spriteBatch.Draw(STAGENAME.stageNomImg, new Vector2(num + 20, num2 + 40), new Rectangle?(new Rectangle(35 * (TIMER.timeSec / 100), 0, 35, 50)), Color.White, 0f, new Vector2(0f, 0f), new Vector2(0.5f, 0.5f), SpriteEffects.None, 0f);
+					spriteBatch.Draw(STAGENAME.stageNomImg, new Vector2(num + 20, num2 + 40), new Rectangle(35 * (TIMER.timeSec / 100), 0, 35, 50), Color.White, 0f, new Vector2(0f, 0f), new Vector2(0.5f, 0.5f), SpriteEffects.None, 0f);
 				}
 				if (TIMER.timeSec >= 10)
 				{
-					spriteBatch.Draw(STAGENAME.stageNomImg, new Vector2(num + 35, num2 + 40), new Rectangle?(new Rectangle(35 * (TIMER.timeSec % 100 / 10), 0, 35, 50)), Color.White, 0f, new Vector2(0f, 0f), new Vector2(0.5f, 0.5f), SpriteEffects.None, 0f);
+					spriteBatch.Draw(STAGENAME.stageNomImg, new Vector2(num + 35, num2 + 40), new Rectangle(35 * (TIMER.timeSec % 100 / 10), 0, 35, 50), Color.White, 0f, new Vector2(0f, 0f), new Vector2(0.5f, 0.5f), SpriteEffects.None, 0f);
 				}
-				spriteBatch.Draw(STAGENAME.stageNomImg, new Vector2(num + 50, num2 + 40), new Rectangle?(new Rectangle(35 * (TIMER.timeSec % 10), 0, 35, 50)), Color.White, 0f, new Vector2(0f, 0f), new Vector2(0.5f, 0.5f), SpriteEffects.None, 0f);
+				spriteBatch.Draw(STAGENAME.stageNomImg, new Vector2(num + 50, num2 + 40), new Rectangle(35 * (TIMER.timeSec % 10), 0, 35, 50), Color.White, 0f, new Vector2(0f, 0f), new Vector2(0.5f, 0.5f), SpriteEffects.None, 0f);
 				spriteBatch.DrawString(Game1.fontArial, ".", new Vector2(num + 66, num2 + 38), Color.White, 0f, Game1.fontArial.MeasureString("") / 2f, new Vector2(1.3f, 1.3f), SpriteEffects.None, 0.1f);
-				spriteBatch.Draw(STAGENAME.stageNomImg, new Vector2(num + 70, num2 + 40), new Rectangle?(new Rectangle(35 * TIMER.timeSyousu, 0, 35, 50)), Color.White, 0f, new Vector2(0f, 0f), new Vector2(0.5f, 0.5f), SpriteEffects.None, 0f);
+				spriteBatch.Draw(STAGENAME.stageNomImg, new Vector2(num + 70, num2 + 40), new Rectangle(35 * TIMER.timeSyousu, 0, 35, 50), Color.White, 0f, new Vector2(0f, 0f), new Vector2(0.5f, 0.5f), SpriteEffects.None, 0f);
 			}
 			// The time layout here is the same digit scheme as timeResultdraw at half scale.
 			spriteBatch.Draw(timeSpriteImg, new Vector2(num + 88, num2 + 40), null, Color.White, 0f, new Vector2(0f, 0f), new Vector2(0.5f, 0.5f), SpriteEffects.None, 0f);
@@ -356,13 +356,13 @@ namespace Solronor
 			{
 				if (timer.coin >= 100)
 				{
-					spriteBatch.Draw(STAGENAME.stageNomImg, new Vector2(num3 + 40, num4 + 38), new Rectangle?(new Rectangle(35 * (timer.coin / 100), 0, 35, 50)), Color.White, 0f, new Vector2(0f, 0f), new Vector2(0.5f, 0.5f), SpriteEffects.None, 0f);
+					spriteBatch.Draw(STAGENAME.stageNomImg, new Vector2(num3 + 40, num4 + 38), new Rectangle(35 * (timer.coin / 100), 0, 35, 50), Color.White, 0f, new Vector2(0f, 0f), new Vector2(0.5f, 0.5f), SpriteEffects.None, 0f);
 				}
 				if (timer.coin >= 10)
 				{
-					spriteBatch.Draw(STAGENAME.stageNomImg, new Vector2(num3 + 55, num4 + 38), new Rectangle?(new Rectangle(35 * (timer.coin % 100 / 10), 0, 35, 50)), Color.White, 0f, new Vector2(0f, 0f), new Vector2(0.5f, 0.5f), SpriteEffects.None, 0f);
+					spriteBatch.Draw(STAGENAME.stageNomImg, new Vector2(num3 + 55, num4 + 38), new Rectangle(35 * (timer.coin % 100 / 10), 0, 35, 50), Color.White, 0f, new Vector2(0f, 0f), new Vector2(0.5f, 0.5f), SpriteEffects.None, 0f);
 				}
-				spriteBatch.Draw(STAGENAME.stageNomImg, new Vector2(num3 + 70, num4 + 38), new Rectangle?(new Rectangle(35 * (timer.coin % 10), 0, 35, 50)), Color.White, 0f, new Vector2(0f, 0f), new Vector2(0.5f, 0.5f), SpriteEffects.None, 0f);
+				spriteBatch.Draw(STAGENAME.stageNomImg, new Vector2(num3 + 70, num4 + 38), new Rectangle(35 * (timer.coin % 10), 0, 35, 50), Color.White, 0f, new Vector2(0f, 0f), new Vector2(0.5f, 0.5f), SpriteEffects.None, 0f);
 			}
 			spriteBatch.Draw(coinMaiImg, new Vector2(num3 + 88, num4 + 40), null, Color.White, 0f, new Vector2(0f, 0f), new Vector2(0.5f, 0.5f), SpriteEffects.None, 0f);
 			spriteBatch.Draw(coinBonusImg, new Vector2(num3 + 120, num4 + 10), null, Color.White, 0f, new Vector2(0f, 0f), new Vector2(1f, 1f), SpriteEffects.None, 0f);
@@ -390,21 +390,21 @@ namespace Solronor
 			// bonus of at most 10000, five digits are enough up to 1799 coins.
 			if (coinMordScore >= 10000)
 			{
-				spriteBatch.Draw(STAGENAME.stageNomImg, new Vector2(sride + 395, 410f), new Rectangle?(new Rectangle(35 * (coinMordScore / 10000), 0, 35, 50)), Color.White, 0f, new Vector2(0f, 0f), new Vector2(1f, 1f), SpriteEffects.None, 0f);
+				spriteBatch.Draw(STAGENAME.stageNomImg, new Vector2(sride + 395, 410f), new Rectangle(35 * (coinMordScore / 10000), 0, 35, 50), Color.White, 0f, new Vector2(0f, 0f), new Vector2(1f, 1f), SpriteEffects.None, 0f);
 			}
 			if (coinMordScore >= 1000)
 			{
-				spriteBatch.Draw(STAGENAME.stageNomImg, new Vector2(sride + 430, 410f), new Rectangle?(new Rectangle(35 * (coinMordScore % 10000 / 1000), 0, 35, 50)), Color.White, 0f, new Vector2(0f, 0f), new Vector2(1f, 1f), SpriteEffects.None, 0f);
+				spriteBatch.Draw(STAGENAME.stageNomImg, new Vector2(sride + 430, 410f), new Rectangle(35 * (coinMordScore % 10000 / 1000), 0, 35, 50), Color.White, 0f, new Vector2(0f, 0f), new Vector2(1f, 1f), SpriteEffects.None, 0f);
 			}
 			if (coinMordScore >= 100)
 			{
-				spriteBatch.Draw(STAGENAME.stageNomImg, new Vector2(sride + 465, 410f), new Rectangle?(new Rectangle(35 * (coinMordScore % 1000 / 100), 0, 35, 50)), Color.White, 0f, new Vector2(0f, 0f), new Vector2(1f, 1f), SpriteEffects.None, 0f);
+				spriteBatch.Draw(STAGENAME.stageNomImg, new Vector2(sride + 465, 410f), new Rectangle(35 * (coinMordScore % 1000 / 100), 0, 35, 50), Color.White, 0f, new Vector2(0f, 0f), new Vector2(1f, 1f), SpriteEffects.None, 0f);
 			}
 			if (coinMordScore >= 10)
 			{
-				spriteBatch.Draw(STAGENAME.stageNomImg, new Vector2(sride + 500, 410f), new Rectangle?(new Rectangle(35 * (coinMordScore % 100 / 10), 0, 35, 50)), Color.White, 0f, new Vector2(0f, 0f), new Vector2(1f, 1f), SpriteEffects.None, 0f);
+				spriteBatch.Draw(STAGENAME.stageNomImg, new Vector2(sride + 500, 410f), new Rectangle(35 * (coinMordScore % 100 / 10), 0, 35, 50), Color.White, 0f, new Vector2(0f, 0f), new Vector2(1f, 1f), SpriteEffects.None, 0f);
 			}
-			spriteBatch.Draw(STAGENAME.stageNomImg, new Vector2(sride + 535, 410f), new Rectangle?(new Rectangle(35 * (coinMordScore % 10), 0, 35, 50)), Color.White, 0f, new Vector2(0f, 0f), new Vector2(1f, 1f), SpriteEffects.None, 0f);
+			spriteBatch.Draw(STAGENAME.stageNomImg, new Vector2(sride + 535, 410f), new Rectangle(35 * (coinMordScore % 10), 0, 35, 50), Color.White, 0f, new Vector2(0f, 0f), new Vector2(1f, 1f), SpriteEffects.None, 0f);
 			spriteBatch.Draw(tenImg, new Vector2(sride + 575, 415f), null, Color.White, 0f, new Vector2(0f, 0f), new Vector2(1f, 1f), SpriteEffects.None, 0f);
 		}
 	}

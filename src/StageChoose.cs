@@ -75,7 +75,7 @@ namespace Solronor
             BGM.stop();
             BGM.stageLoad(Content, 0);//bgm設定
             bestTime(SAVEDATA);
-            COLOR = new Color((byte)255, (byte)255, (byte)255);
+            COLOR = new Color(255, 255, 255);
 
         }
         public void load(ContentManager Content)
@@ -103,7 +103,7 @@ namespace Solronor
             spriteBatch.Draw(BACKDRAW.backImg, new Vector2(0, 0), Color.White);//背景
             // A translucent black layer (alpha 110) dims the background behind the board. The 1.28
             // scale stretches whiteBoard to cover the screen.
-            spriteBatch.Draw(BLACKOUT.whiteBoard, new Vector2(0, 0), null, new Color((int)(byte)(0), (int)(byte)(0), (int)(byte)(0), 110), 0f, new Vector2(0, 0), new Vector2(1.28f, 1.28f), SpriteEffects.None, 0.0f);
+            spriteBatch.Draw(BLACKOUT.whiteBoard, new Vector2(0, 0), null, new Color(0, 0, 0, 110), 0f, new Vector2(0, 0), new Vector2(1.28f, 1.28f), SpriteEffects.None, 0.0f);
 
             spriteBatch.Draw(makimonoImg, new Vector2(180, 445), null, Color.White, 0f, new Vector2(0, 0), new Vector2(0.8f, 0.8f), SpriteEffects.None, 0.0f);
 
@@ -132,9 +132,9 @@ namespace Solronor
                 {
                     // COLOR is red only for the selected cell and goes back to gray right after
                     // each draw, so the next cell is not tinted.
-                    if (cursor == i * 10 + j + 1) { COLOR = new Color((byte)(255), (byte)(0), (byte)(0)); }//カーソルのところを赤くする
+                    if (cursor == i * 10 + j + 1) { COLOR = new Color(255, 0, 0); }//カーソルのところを赤くする
                     spriteBatch.Draw(stageChip, new Vector2(300 + j * 43, 520 + i * 40), null, COLOR, 0f, new Vector2(0, 0), new Vector2(1.0f, 1.0f), SpriteEffects.None, 0.0f);
-                    COLOR = new Color((byte)(120), (byte)(120), (byte)(120));//グレーに戻す
+                    COLOR = new Color(120, 120, 120);//グレーに戻す
                 }
             }
         }

@@ -63,7 +63,7 @@ namespace Solronor
 			this.guideCnt++;
 			if (this.guidestep == 0)
 			{
-				this.sosaZColor = new Color((int)byte.MaxValue, (int)byte.MaxValue, (int)byte.MaxValue, 110);
+				this.sosaZColor = new Color(255, 255, 255, 110);
 				// Clears all seven flags because scene 1 uses every guideOnlyImg slot.
 				for (int i = 0; i < 7; i++)
 				{
@@ -151,7 +151,7 @@ namespace Solronor
 			// 0). The pair lands back at about its start height, and the speed never reaches the
 			// 14 cap.
 			case 4:
-				this.sosaZColor = new Color(byte.MaxValue, byte.MaxValue, byte.MaxValue, byte.MaxValue);
+				this.sosaZColor = new Color(255, 255, 255, 255);
 				this.guideanime[0] = 13f;
 				this.guideanime[1] = 13f;
 				this.guideVY[0] += 0.6f;
@@ -173,7 +173,7 @@ namespace Solronor
 				}
 				break;
 			case 401:
-				this.sosaZColor = new Color((int)byte.MaxValue, (int)byte.MaxValue, (int)byte.MaxValue, 110);
+				this.sosaZColor = new Color(255, 255, 255, 110);
 				this.guideanime[0] = 4f;
 				this.guideanime[1] = 4f;
 				if (this.guideCnt > 40)
@@ -188,7 +188,7 @@ namespace Solronor
 				this.guidestep = 403;
 				break;
 			case 403:
-				this.sosaZColor = new Color(byte.MaxValue, byte.MaxValue, byte.MaxValue, byte.MaxValue);
+				this.sosaZColor = new Color(255, 255, 255, 255);
 				this.guideanime[0] = 13f;
 				this.guideanime[1] = 13f;
 				this.guideVY[0] += 0.6f;
@@ -210,7 +210,7 @@ namespace Solronor
 				}
 				break;
 			case 404:
-				this.sosaZColor = new Color((int)byte.MaxValue, (int)byte.MaxValue, (int)byte.MaxValue, 110);
+				this.sosaZColor = new Color(255, 255, 255, 110);
 				this.guideanime[0] = 4f;
 				this.guideanime[1] = 4f;
 				if (this.guideCnt > 50)
@@ -270,7 +270,7 @@ namespace Solronor
 			// higher, at about Y 153.6, and stays there because no later step moves Y until step
 			// 12.
 			case 10:
-				this.sosaZColor = new Color(byte.MaxValue, byte.MaxValue, byte.MaxValue, byte.MaxValue);
+				this.sosaZColor = new Color(255, 255, 255, 255);
 				this.guideanime[0] = 13f;
 				this.guideanime[1] = 13f;
 				this.guideVY[0] += 0.6f;
@@ -301,7 +301,7 @@ namespace Solronor
 				}
 				break;
 			case 12:
-				this.sosaZColor = new Color((int)byte.MaxValue, (int)byte.MaxValue, (int)byte.MaxValue, 110);
+				this.sosaZColor = new Color(255, 255, 255, 110);
 				this.guideOnlyFlag[5] = false;
 				this.guideOnlyFlag[0] = true;
 				this.guideY[0] = 240f;
@@ -324,7 +324,7 @@ namespace Solronor
 				this.guidestep = 15;
 				break;
 			case 15:
-				this.sosaZColor = new Color(byte.MaxValue, byte.MaxValue, byte.MaxValue, byte.MaxValue);
+				this.sosaZColor = new Color(255, 255, 255, 255);
 				this.guideanime[0] = 13f;
 				this.guideanime[1] = 13f;
 				this.guideVY[0] += 0.6f;
@@ -423,7 +423,7 @@ namespace Solronor
 			this.guideCnt++;
 			if (this.guidestep == 0)
 			{
-				this.sosaZColor = new Color((int)byte.MaxValue, (int)byte.MaxValue, (int)byte.MaxValue, 110);
+				this.sosaZColor = new Color(255, 255, 255, 110);
 				for (int i = 0; i < 7; i++)
 				{
 					this.guideOnlyFlag[i] = false;
@@ -460,7 +460,7 @@ namespace Solronor
 				this.guidestep = 3;
 				break;
 			case 3:
-				this.sosaZColor = new Color(byte.MaxValue, byte.MaxValue, byte.MaxValue, byte.MaxValue);
+				this.sosaZColor = new Color(255, 255, 255, 255);
 				this.guideanime[0] = 13f;
 				this.guideanime[1] = 13f;
 				this.guideVY[0] += 0.6f;
@@ -493,7 +493,7 @@ namespace Solronor
 			// and slot 1 from 390 to 592, so they end on swapped sides at the raised height from
 			// step 3.
 			case 5:
-				this.sosaZColor = new Color((int)byte.MaxValue, (int)byte.MaxValue, (int)byte.MaxValue, 100);
+				this.sosaZColor = new Color(255, 255, 255, 100);
 				this.guideOnlyFlag[2] = false;
 				this.guideX[0] -= 2f;
 				this.guideX[1] += 2f;
@@ -520,7 +520,7 @@ namespace Solronor
 			{
 				for (int i = 0; i < 3; i++)
 				{
-					this.guideOnlyColor[i] = new Color(byte.MaxValue, byte.MaxValue, byte.MaxValue);
+					this.guideOnlyColor[i] = new Color(255, 255, 255);
 					this.guideOnlyFlag[i] = false;
 				}
 				this.guideX[0] = 340f;
@@ -587,7 +587,7 @@ namespace Solronor
 				{
 					alpha = 0;
 				}
-				this.guideOnlyColor[1] = new Color(byte.MaxValue, byte.MaxValue, byte.MaxValue, (byte)alpha);
+				this.guideOnlyColor[1] = new Color(255, 255, 255, (int)(byte)alpha);
 				if (this.guideCnt > 90)
 				{
 					this.guideCnt = 0;
@@ -616,7 +616,7 @@ namespace Solronor
 			{
 				for (int i = 0; i < 3; i++)
 				{
-					this.guideOnlyColor[i] = new Color(byte.MaxValue, byte.MaxValue, byte.MaxValue);
+					this.guideOnlyColor[i] = new Color(255, 255, 255);
 					this.guideOnlyFlag[i] = false;
 				}
 				this.guideX[0] = 250f;
@@ -651,7 +651,7 @@ namespace Solronor
 				this.guidestep = 3;
 				break;
 			case 3:
-				this.sosaZColor = new Color(byte.MaxValue, byte.MaxValue, byte.MaxValue, byte.MaxValue);
+				this.sosaZColor = new Color(255, 255, 255, 255);
 				this.sosaRL = 2;
 				this.guideanime[0] = 13f;
 				this.guideX[0] += 3f;
@@ -674,7 +674,7 @@ namespace Solronor
 				this.guidestep = 5;
 				break;
 			case 5:
-				this.sosaZColor = new Color((int)byte.MaxValue, (int)byte.MaxValue, (int)byte.MaxValue, 110);
+				this.sosaZColor = new Color(255, 255, 255, 110);
 				this.guideanime[0] = 13f;
 				this.guideX[0] += 2f;
 				this.guideVY[0] += 0.6f;
@@ -748,7 +748,7 @@ namespace Solronor
 			{
 				for (int i = 0; i < 3; i++)
 				{
-					this.guideOnlyColor[i] = new Color(byte.MaxValue, byte.MaxValue, byte.MaxValue);
+					this.guideOnlyColor[i] = new Color(255, 255, 255);
 					this.guideOnlyFlag[i] = false;
 				}
 				this.guideX[0] = 640f;
@@ -800,10 +800,10 @@ namespace Solronor
 			{
 				this.SpinSwap = 0;
 				this.SpinR = 61;
-				this.sosaZColor = new Color((int)byte.MaxValue, (int)byte.MaxValue, (int)byte.MaxValue, 110);
+				this.sosaZColor = new Color(255, 255, 255, 110);
 				for (int i = 0; i < 3; i++)
 				{
-					this.guideOnlyColor[i] = new Color(byte.MaxValue, byte.MaxValue, byte.MaxValue);
+					this.guideOnlyColor[i] = new Color(255, 255, 255);
 					this.guideOnlyFlag[i] = false;
 				}
 				this.guideX[0] = 370f;
@@ -841,7 +841,7 @@ namespace Solronor
 				this.guidestep = 3;
 				break;
 			case 3:
-				this.sosaZColor = new Color(byte.MaxValue, byte.MaxValue, byte.MaxValue, byte.MaxValue);
+				this.sosaZColor = new Color(255, 255, 255, 255);
 				this.guideanime[0] = 13f;
 				this.guideanime[1] = 13f;
 				this.guideVY[0] += 0.6f;
@@ -892,24 +892,24 @@ namespace Solronor
 				// Each angle points from one character toward the other. Both characters jumped
 				// identically, so their Y values are equal and the angles come out as 0 and 180
 				// degrees, which survive the int truncation in step 46 exactly.
-				this.swapkakudo1 = Math.Atan2((double)((int)this.guideY[1] - (int)this.guideY[0]), (double)((int)this.guideX[1] - (int)this.guideX[0]));
-				this.swapkakudo2 = Math.Atan2((double)((int)this.guideY[0] - (int)this.guideY[1]), (double)((int)this.guideX[0] - (int)this.guideX[1]));
+				this.swapkakudo1 = Math.Atan2((int)this.guideY[1] - (int)this.guideY[0], (int)this.guideX[1] - (int)this.guideX[0]);
+				this.swapkakudo2 = Math.Atan2((int)this.guideY[0] - (int)this.guideY[1], (int)this.guideX[0] - (int)this.guideX[1]);
 				this.swapkakudo1 = this.swapkakudo1 * 180.0 / Define.PI;
 				this.swapkakudo2 = this.swapkakudo2 * 180.0 / Define.PI;
 				// Only the horizontal gap is used as the travel distance, so the markers meet only
 				// while both Y values are equal. Example: 520 - 370 = 150, and 150 / swapSpeed 30
 				// moves each marker 5 px per frame.
-				this.swapLonger = (float)Math.Abs((int)this.guideX[1] - (int)this.guideX[0]);
+				this.swapLonger = Math.Abs((int)this.guideX[1] - (int)this.guideX[0]);
 				this.guidestep = 46;
 				break;
 			case 46:
-				this.swapX[0] += (float)Math.Cos((double)MathHelper.ToRadians((float)((int)this.swapkakudo1))) * this.swapLonger / this.swapSpeed;
-				this.swapY[0] += (float)Math.Sin((double)MathHelper.ToRadians((float)((int)this.swapkakudo1))) * this.swapLonger / this.swapSpeed;
-				this.swapX[1] += (float)Math.Cos((double)MathHelper.ToRadians((float)((int)this.swapkakudo2))) * this.swapLonger / this.swapSpeed;
-				this.swapY[1] += (float)Math.Sin((double)MathHelper.ToRadians((float)((int)this.swapkakudo2))) * this.swapLonger / this.swapSpeed;
+				this.swapX[0] += (float)Math.Cos(MathHelper.ToRadians((int)this.swapkakudo1)) * this.swapLonger / this.swapSpeed;
+				this.swapY[0] += (float)Math.Sin(MathHelper.ToRadians((int)this.swapkakudo1)) * this.swapLonger / this.swapSpeed;
+				this.swapX[1] += (float)Math.Cos(MathHelper.ToRadians((int)this.swapkakudo2)) * this.swapLonger / this.swapSpeed;
+				this.swapY[1] += (float)Math.Sin(MathHelper.ToRadians((int)this.swapkakudo2)) * this.swapLonger / this.swapSpeed;
 				// Step 46 is entered with guideCnt 2 and left after 31, 30 frames in all. Each
 				// marker covers 30 × 5 = 150 px and lands on the other character's spot.
-				if ((float)this.guideCnt > this.swapSpeed)
+				if (this.guideCnt > this.swapSpeed)
 				{
 					this.guideCnt = 0;
 					this.guidestep = 5;
@@ -935,7 +935,7 @@ namespace Solronor
 				break;
 			}
 			case 6:
-				this.sosaZColor = new Color((int)byte.MaxValue, (int)byte.MaxValue, (int)byte.MaxValue, 110);
+				this.sosaZColor = new Color(255, 255, 255, 110);
 				this.guideanime[0] = 13f;
 				this.guideanime[1] = 13f;
 				this.guideVY[0] += 0.6f;
@@ -994,10 +994,10 @@ namespace Solronor
 			this.guideCnt++;
 			if (this.guidestep == 0)
 			{
-				this.sosaZColor = new Color((int)byte.MaxValue, (int)byte.MaxValue, (int)byte.MaxValue, 110);
+				this.sosaZColor = new Color(255, 255, 255, 110);
 				for (int i = 0; i < 3; i++)
 				{
-					this.guideOnlyColor[i] = new Color(byte.MaxValue, byte.MaxValue, byte.MaxValue);
+					this.guideOnlyColor[i] = new Color(255, 255, 255);
 					this.guideOnlyFlag[i] = false;
 				}
 				this.guideX[0] = 550f;
@@ -1042,7 +1042,7 @@ namespace Solronor
 				this.guidestep = 3;
 				break;
 			case 3:
-				this.sosaZColor = new Color(byte.MaxValue, byte.MaxValue, byte.MaxValue, byte.MaxValue);
+				this.sosaZColor = new Color(255, 255, 255, 255);
 				this.guideanime[0] = 13f;
 				this.guideVY[0] += 0.6f;
 				this.guideVY[1] += 0.6f;
@@ -1074,7 +1074,7 @@ namespace Solronor
 				}
 				break;
 			case 5:
-				this.sosaZColor = new Color((int)byte.MaxValue, (int)byte.MaxValue, (int)byte.MaxValue, 110);
+				this.sosaZColor = new Color(255, 255, 255, 110);
 				this.sosaRL = 0;
 				this.guideanime[0] = 4f;
 				if (this.guideCnt > 120)
@@ -1090,10 +1090,10 @@ namespace Solronor
 			this.guideCnt++;
 			if (this.guidestep == 0)
 			{
-				this.sosaZColor = new Color((int)byte.MaxValue, (int)byte.MaxValue, (int)byte.MaxValue, 110);
+				this.sosaZColor = new Color(255, 255, 255, 110);
 				for (int i = 0; i < 3; i++)
 				{
-					this.guideOnlyColor[i] = new Color(byte.MaxValue, byte.MaxValue, byte.MaxValue);
+					this.guideOnlyColor[i] = new Color(255, 255, 255);
 					this.guideOnlyFlag[i] = false;
 				}
 				this.guideX[0] = 525f;
@@ -1132,7 +1132,7 @@ namespace Solronor
 				this.guidestep = 3;
 				break;
 			case 3:
-				this.sosaZColor = new Color(byte.MaxValue, byte.MaxValue, byte.MaxValue, byte.MaxValue);
+				this.sosaZColor = new Color(255, 255, 255, 255);
 				this.guideanime[0] = 13f;
 				this.guideVY[0] += 0.6f;
 				if (this.guideVY[0] > 14f)
@@ -1151,7 +1151,7 @@ namespace Solronor
 				}
 				break;
 			case 4:
-				this.sosaZColor = new Color((int)byte.MaxValue, (int)byte.MaxValue, (int)byte.MaxValue, 110);
+				this.sosaZColor = new Color(255, 255, 255, 110);
 				this.guideY[1] += 6.4f;
 				// guideY[1] lowers the top three blocks by 6.4 per frame. After the four frames of
 				// this step it reaches 25.6, one grid step, and the clamp keeps float error from
@@ -1210,7 +1210,7 @@ namespace Solronor
 			this.guideCnt++;
 			if (this.guidestep == 0)
 			{
-				this.sosaZColor = new Color((int)byte.MaxValue, (int)byte.MaxValue, (int)byte.MaxValue, 110);
+				this.sosaZColor = new Color(255, 255, 255, 110);
 				for (int i = 0; i < 7; i++)
 				{
 					this.guideOnlyFlag[i] = false;
@@ -1379,7 +1379,7 @@ namespace Solronor
 			}
 			spriteBatch.Draw(PAUSE.pauseLine, new Vector2(60f, 400f), null, Color.Yellow, 0f, new Vector2(0f, 0f), new Vector2(1f, 1f), SpriteEffects.None, 0f);
 			spriteBatch.Draw(this.guideNameImg, new Vector2(370f, 50f), Color.White);
-			spriteBatch.Draw(PAUSE.sosaGuideImg[0], new Vector2(280f, 330f), new Color((int)byte.MaxValue, (int)byte.MaxValue, (int)byte.MaxValue, 100));
+			spriteBatch.Draw(PAUSE.sosaGuideImg[0], new Vector2(280f, 330f), new Color(255, 255, 255, 100));
 			// sosaRL picks the direction hint. A value of 1 draws it as is at x 283, 2 mirrors it
 			// at x 313, and 0 draws none.
 			if (this.sosaRL == 1)
@@ -1397,8 +1397,8 @@ namespace Solronor
 			// are skipped.
 			if (this.guideNo != 7)
 			{
-				spriteBatch.Draw(ACTMAIN.lightgokouImg, new Vector2(this.guideX[0] + 20f, this.guideY[0] + 20f), null, new Color((int)byte.MaxValue, 100, 100, 180), MathHelper.ToRadians((float)ACTMAIN.lightSpin), new Vector2(60f, 60f), new Vector2(0.8f, 0.8f), SpriteEffects.None, 0f);
-				spriteBatch.Draw(ACTMAIN.darkgokouImg, new Vector2(this.guideX[1] - 28f, this.guideY[1] - 30f), null, new Color((int)byte.MaxValue, (int)byte.MaxValue, (int)byte.MaxValue, 210), 0f, new Vector2(0f, 0f), new Vector2(0.8f, 0.8f), SpriteEffects.None, 0f);
+				spriteBatch.Draw(ACTMAIN.lightgokouImg, new Vector2(this.guideX[0] + 20f, this.guideY[0] + 20f), null, new Color(255, 100, 100, 180), MathHelper.ToRadians(ACTMAIN.lightSpin), new Vector2(60f, 60f), new Vector2(0.8f, 0.8f), SpriteEffects.None, 0f);
+				spriteBatch.Draw(ACTMAIN.darkgokouImg, new Vector2(this.guideX[1] - 28f, this.guideY[1] - 30f), null, new Color(255, 255, 255, 210), 0f, new Vector2(0f, 0f), new Vector2(0.8f, 0.8f), SpriteEffects.None, 0f);
 			}
 			// The walk frame wraps here rather than in the move methods. A value above 14 is reset
 			// before it indexes JikiImg, so the drawn index stays within 0 to 14.
@@ -1427,12 +1427,12 @@ namespace Solronor
 			if (this.guideMuki[1] == 0)
 			{
 				// Slot 1 is tinted blue to tell the two characters apart.
-				spriteBatch.Draw(ACTMAIN.JikiImg[(int)this.guideanime[1]], new Vector2(this.guideX[1], this.guideY[1]), null, new Color(100, 100, (int)byte.MaxValue, (int)byte.MaxValue), 0f, new Vector2(0f, 0f), new Vector2(0.8f, 0.8f), SpriteEffects.None, 0f);
+				spriteBatch.Draw(ACTMAIN.JikiImg[(int)this.guideanime[1]], new Vector2(this.guideX[1], this.guideY[1]), null, new Color(100, 100, 255, 255), 0f, new Vector2(0f, 0f), new Vector2(0.8f, 0.8f), SpriteEffects.None, 0f);
 				return;
 			}
 			if (this.guideMuki[1] == 1)
 			{
-				spriteBatch.Draw(ACTMAIN.JikiImg[(int)this.guideanime[1]], new Vector2(this.guideX[1], this.guideY[1]), null, new Color(100, 100, (int)byte.MaxValue, (int)byte.MaxValue), 0f, new Vector2(0f, 0f), new Vector2(0.8f, 0.8f), SpriteEffects.FlipHorizontally, 0f);
+				spriteBatch.Draw(ACTMAIN.JikiImg[(int)this.guideanime[1]], new Vector2(this.guideX[1], this.guideY[1]), null, new Color(100, 100, 255, 255), 0f, new Vector2(0f, 0f), new Vector2(0.8f, 0.8f), SpriteEffects.FlipHorizontally, 0f);
 			}
 		}
 		public void tuatDraw1(SpriteBatch spriteBatch, Stage STAGE)
@@ -1519,7 +1519,7 @@ namespace Solronor
 				{
 					// A 3 × 4 block grid 25.6 px apart, tinted by guideOnlyColor[1] so move4 step
 					// 4 can fade it out.
-					spriteBatch.Draw(this.guideOnlyImg[1], new Vector2(587f + 25.6f * (float)j, 190f + 25.6f * (float)i), null, this.guideOnlyColor[1], 0f, new Vector2(0f, 0f), new Vector2(0.8f, 0.8f), SpriteEffects.None, 0f);
+					spriteBatch.Draw(this.guideOnlyImg[1], new Vector2(587f + 25.6f * j, 190f + 25.6f * i), null, this.guideOnlyColor[1], 0f, new Vector2(0f, 0f), new Vector2(0.8f, 0.8f), SpriteEffects.None, 0f);
 				}
 			}
 		}
@@ -1544,7 +1544,7 @@ namespace Solronor
 					posX = 666;
 					posY = 292;
 				}
-				spriteBatch.Draw(this.guideOnlyImg[2], new Vector2((float)posX, (float)posY), null, Color.White, 0f, new Vector2(0f, 0f), new Vector2(1f, 1f), SpriteEffects.None, 0f);
+				spriteBatch.Draw(this.guideOnlyImg[2], new Vector2(posX, posY), null, Color.White, 0f, new Vector2(0f, 0f), new Vector2(1f, 1f), SpriteEffects.None, 0f);
 			}
 		}
 		public void tuatDraw6(SpriteBatch spriteBatch, Stage STAGE)
@@ -1560,7 +1560,7 @@ namespace Solronor
 				}
 				for (int i = 0; i < 25; i++)
 				{
-					spriteBatch.Draw(this.guideOnlyImg[0], new Vector2(190f + 25.6f * (float)i, 302f), null, Color.White, MathHelper.ToRadians((float)(360 - this.hagurumaSpin)), new Vector2(16f, 16f), new Vector2(0.8f, 0.8f), SpriteEffects.FlipHorizontally, 0f);
+					spriteBatch.Draw(this.guideOnlyImg[0], new Vector2(190f + 25.6f * i, 302f), null, Color.White, MathHelper.ToRadians(360 - this.hagurumaSpin), new Vector2(16f, 16f), new Vector2(0.8f, 0.8f), SpriteEffects.FlipHorizontally, 0f);
 				}
 			}
 		}
@@ -1576,8 +1576,8 @@ namespace Solronor
 			spriteBatch.Draw(this.guideOnlyImg[0], new Vector2(384f, 202f), null, Color.White, 0f, new Vector2(0f, 0f), new Vector2(0.8f, 0.8f), SpriteEffects.None, 0f);
 			if (this.guidestep != 0)
 			{
-				spriteBatch.Draw(ACTMAIN.lightgokouImg, new Vector2(this.swapX[0] + 26f, this.swapY[0] + 24f), null, new Color((int)byte.MaxValue, 0, 0, 200), MathHelper.ToRadians((float)this.SpinSwap), new Vector2((float)this.SpinR, (float)this.SpinR), new Vector2(0.8f, 0.8f), SpriteEffects.None, 0f);
-				spriteBatch.Draw(ACTMAIN.darkgokouImg, new Vector2(this.swapX[1] + 26f, this.swapY[1] + 24f), null, Color.White, MathHelper.ToRadians((float)this.SpinSwap), new Vector2((float)this.SpinR, (float)this.SpinR), new Vector2(0.8f, 0.8f), SpriteEffects.None, 0f);
+				spriteBatch.Draw(ACTMAIN.lightgokouImg, new Vector2(this.swapX[0] + 26f, this.swapY[0] + 24f), null, new Color(255, 0, 0, 200), MathHelper.ToRadians(this.SpinSwap), new Vector2(this.SpinR, this.SpinR), new Vector2(0.8f, 0.8f), SpriteEffects.None, 0f);
+				spriteBatch.Draw(ACTMAIN.darkgokouImg, new Vector2(this.swapX[1] + 26f, this.swapY[1] + 24f), null, Color.White, MathHelper.ToRadians(this.SpinSwap), new Vector2(this.SpinR, this.SpinR), new Vector2(0.8f, 0.8f), SpriteEffects.None, 0f);
 			}
 			if (this.guideOnlyFlag[1])
 			{
@@ -1596,13 +1596,13 @@ namespace Solronor
 				{
 					for (int j = 0; j < 4; j++)
 					{
-						float blockX = 427f + 25.6f * (float)j;
-						float blockY = this.guideY[1] + 25.6f * (float)i;
+						float blockX = 427f + 25.6f * j;
+						float blockY = this.guideY[1] + 25.6f * i;
 						// The leftmost column stops at Y 139 while the other three keep following
 						// guideY[1] down to 216.
 						if (this.guideY[1] > 139f && j == 0)
 						{
-							blockY = 139f + 25.6f * (float)i;
+							blockY = 139f + 25.6f * i;
 						}
 						spriteBatch.Draw(this.guideOnlyImg[0], new Vector2(blockX, blockY), null, Color.White, 0f, new Vector2(0f, 0f), new Vector2(0.8f, 0.8f), SpriteEffects.None, 0f);
 					}
@@ -1624,7 +1624,7 @@ namespace Solronor
 				for (int i = 0; i < 7; i++)
 				{
 					float blockX = 510f;
-					float blockY = 108f + 25.6f * (float)i;
+					float blockY = 108f + 25.6f * i;
 					if (i < 3)
 					{
 						blockY += this.guideY[1];
@@ -1649,7 +1649,7 @@ namespace Solronor
 						// apart.
 						if (k == 0 || j == 4)
 						{
-							spriteBatch.Draw(this.guideOnlyImg[2], new Vector2((float)k * 25.6f + 232f, (float)j * 25.6f + 186f), null, Color.Brown, 0f, new Vector2(0f, 0f), new Vector2(0.8f, 0.8f), SpriteEffects.None, 0f);
+							spriteBatch.Draw(this.guideOnlyImg[2], new Vector2(k * 25.6f + 232f, j * 25.6f + 186f), null, Color.Brown, 0f, new Vector2(0f, 0f), new Vector2(0.8f, 0.8f), SpriteEffects.None, 0f);
 						}
 					}
 				}
@@ -1661,8 +1661,8 @@ namespace Solronor
 			{
 				for (int j = 0; j < 4; j++)
 				{
-					spriteBatch.Draw(this.guideOnlyImg[0], new Vector2(348.6f + 25.6f * (float)i, 184f + 25.6f * (float)j), null, Color.White, 0f, new Vector2(0f, 0f), new Vector2(0.8f, 0.8f), SpriteEffects.None, 0f);
-					spriteBatch.Draw(this.guideOnlyImg[1], new Vector2(582.6f + 25.6f * (float)i, 184f + 25.6f * (float)j), null, Color.White, 0f, new Vector2(0f, 0f), new Vector2(0.8f, 0.8f), SpriteEffects.None, 0f);
+					spriteBatch.Draw(this.guideOnlyImg[0], new Vector2(348.6f + 25.6f * i, 184f + 25.6f * j), null, Color.White, 0f, new Vector2(0f, 0f), new Vector2(0.8f, 0.8f), SpriteEffects.None, 0f);
+					spriteBatch.Draw(this.guideOnlyImg[1], new Vector2(582.6f + 25.6f * i, 184f + 25.6f * j), null, Color.White, 0f, new Vector2(0f, 0f), new Vector2(0.8f, 0.8f), SpriteEffects.None, 0f);
 				}
 			}
 			spriteBatch.Draw(this.guideOnlyImg[2], new Vector2(355f, 324f), null, Color.White, 0f, new Vector2(0f, 0f), new Vector2(1.1f, 1.1f), SpriteEffects.None, 0f);
