@@ -30,32 +30,32 @@ namespace Solronor
 
             // Stage groups: 0, 1-5, 6-9, 10-12, 13-15, 16-20. Stages outside these fall back to
             // group 0.
-            int num = 0;
+            int group = 0;
             if (nowStage == 0)
             {
-                num = 0;
+                group = 0;
             }
             if (nowStage>=1 && nowStage<=5)
             {
-                num = 1;
+                group = 1;
             }
             if (nowStage>=6 && nowStage<=9)
             {
-                num = 2;
+                group = 2;
             }
             if (nowStage >= 10 && nowStage <= 12)
             {
-                num = 3;
+                group = 3;
             }
             if (nowStage >= 13 && nowStage <= 15)
             {
-                num = 4;
+                group = 4;
             }
             if (nowStage >= 16 && nowStage <= 20)
             {
-                num = 5;
+                group = 5;
             }
-            switch (num)
+            switch (group)
             {
                 case 0:
                     {

@@ -78,18 +78,18 @@ namespace Solronor
 				{
 					BGM.pausePlay();
 				}
-				bool flag = false;
+				bool changeFlag = false;
 				if (KEYINPUT.UP == 1)
 				{
 					SE.Play(6);
 					sentakushi--;
-					flag = true;
+					changeFlag = true;
 				}
 				if (KEYINPUT.DOWN == 1)
 				{
 					SE.Play(6);
 					sentakushi++;
-					flag = true;
+					changeFlag = true;
 				}
 				// The selection wraps around within 0..2 in both directions.
 				if (sentakushi > 2)
@@ -102,7 +102,7 @@ namespace Solronor
 				}
 				// Highlight colours are rebuilt only when the selection moved. ini sets the
 				// starting colours.
-				if (flag)
+				if (changeFlag)
 				{
 					for (int i = 0; i < 3; i++)
 					{
@@ -241,14 +241,9 @@ namespace Solronor
 		/// </summary>
 		public void timeResultdraw(SpriteBatch spriteBatch, timer TIMER, StageName STAGENAME, SaveData SAVEDATA, int NowStage)
 		{
-			bool flag = false;
-			if (sride > -20)
-			{
-				flag = true;
-			}
 			// Each call slides the digits 30 px left until they reach -20. Because the slide
 			// happens in draw, its speed follows the draw rate.
-			if (flag)
+			if (sride > -20)
 			{
 				sride -= 30;
 				if (sride < -20)
@@ -268,7 +263,7 @@ namespace Solronor
 					spriteBatch.Draw(STAGENAME.stageNomImg, new Vector2(sride + 430, 290f), new Rectangle(35 * (TIMER.timeSec % 100 / 10), 0, 35, 50), Color.White, 0f, new Vector2(0f, 0f), new Vector2(1f, 1f), SpriteEffects.None, 0f);
 				}
 				spriteBatch.Draw(STAGENAME.stageNomImg, new Vector2(sride + 465, 290f), new Rectangle(35 * (TIMER.timeSec % 10), 0, 35, 50), Color.White, 0f, new Vector2(0f, 0f), new Vector2(1f, 1f), SpriteEffects.None, 0f);
-				spriteBatch.DrawString(Game1.fontArial, ".", new Vector2(sride + 505, 309f), Color.White, 0f, Game1.fontArial.MeasureString("") / 2f, new Vector2(1.3f, 1.3f), SpriteEffects.None, 0.1f);
+				spriteBatch.DrawString(Game1.font, ".", new Vector2(sride + 505, 309f), Color.White, 0f, Game1.font.MeasureString("") / 2f, new Vector2(1.3f, 1.3f), SpriteEffects.None, 0.1f);
 				spriteBatch.Draw(STAGENAME.stageNomImg, new Vector2(sride + 515, 290f), new Rectangle(35 * TIMER.timeSyousu, 0, 35, 50), Color.White, 0f, new Vector2(0f, 0f), new Vector2(1f, 1f), SpriteEffects.None, 0f);
 			}
 			// hiscoreCnt runs 1..120 and then resets. The text shows while hiscoreCnt / 60 is odd,
@@ -282,7 +277,7 @@ namespace Solronor
 				}
 				if (hiscoreCnt / 60 % 2 == 1)
 				{
-					spriteBatch.DrawString(Game1.fontArial, "BEST TIME!", new Vector2(585f, 270f), Color.Yellow, 0f, Game1.fontArial.MeasureString("") / 2f, new Vector2(1f, 1f), SpriteEffects.None, 0.1f);
+					spriteBatch.DrawString(Game1.font, "BEST TIME!", new Vector2(585f, 270f), Color.Yellow, 0f, Game1.font.MeasureString("") / 2f, new Vector2(1f, 1f), SpriteEffects.None, 0.1f);
 				}
 			}
 			// The best time is stored in tenths. For example, 1234 is drawn as 123.4. Values above
@@ -297,12 +292,10 @@ namespace Solronor
 				{
 					// This is the hundreds digit of the stored value, which is the tens of
 					// seconds.
-					int num = SAVEDATA.hiscore[NowStage] % 1000;
-					num /= 100;
-					spriteBatch.Draw(STAGENAME.stageNomImg, new Vector2(sride + 430, 410f), new Rectangle(35 * num, 0, 35, 50), Color.White, 0f, new Vector2(0f, 0f), new Vector2(1f, 1f), SpriteEffects.None, 0f);
+					spriteBatch.Draw(STAGENAME.stageNomImg, new Vector2(sride + 430, 410f), new Rectangle(35 * (SAVEDATA.hiscore[NowStage] % 1000 / 100), 0, 35, 50), Color.White, 0f, new Vector2(0f, 0f), new Vector2(1f, 1f), SpriteEffects.None, 0f);
 				}
 				spriteBatch.Draw(STAGENAME.stageNomImg, new Vector2(sride + 465, 410f), new Rectangle(35 * (SAVEDATA.hiscore[NowStage] % 100 / 10), 0, 35, 50), Color.White, 0f, new Vector2(0f, 0f), new Vector2(1f, 1f), SpriteEffects.None, 0f);
-				spriteBatch.DrawString(Game1.fontArial, ".", new Vector2(sride + 505, 429f), Color.White, 0f, Game1.fontArial.MeasureString("") / 2f, new Vector2(1.3f, 1.3f), SpriteEffects.None, 0.1f);
+				spriteBatch.DrawString(Game1.font, ".", new Vector2(sride + 505, 429f), Color.White, 0f, Game1.font.MeasureString("") / 2f, new Vector2(1.3f, 1.3f), SpriteEffects.None, 0.1f);
 				spriteBatch.Draw(STAGENAME.stageNomImg, new Vector2(sride + 515, 410f), new Rectangle(35 * (SAVEDATA.hiscore[NowStage] % 10), 0, 35, 50), Color.White, 0f, new Vector2(0f, 0f), new Vector2(1f, 1f), SpriteEffects.None, 0f);
 			}
 			spriteBatch.Draw(timeSaisokuImg, new Vector2(455f, 380f), null, Color.White, 0f, new Vector2(0f, 0f), new Vector2(1f, 1f), SpriteEffects.None, 0f);
@@ -325,59 +318,51 @@ namespace Solronor
 				}
 				if (hiscoreCnt / 60 % 2 == 1)
 				{
-					spriteBatch.DrawString(Game1.fontArial, "HI SCORE!", new Vector2(585f, 380f), Color.Yellow, 0f, Game1.fontArial.MeasureString("") / 2f, new Vector2(1f, 1f), SpriteEffects.None, 0.1f);
+					spriteBatch.DrawString(Game1.font, "HI SCORE!", new Vector2(585f, 380f), Color.Yellow, 0f, Game1.font.MeasureString("") / 2f, new Vector2(1f, 1f), SpriteEffects.None, 0.1f);
 				}
 			}
-			int num = 110;
-			int num2 = 240;
-			spriteBatch.Draw(timeBonusImg, new Vector2(num + 120, num2 + 10), null, Color.White, 0f, new Vector2(0f, 0f), new Vector2(1f, 1f), SpriteEffects.None, 0f);
+			int timeBonusX = 110;
+			int timeBonusY = 240;
+			spriteBatch.Draw(timeBonusImg, new Vector2(timeBonusX + 120, timeBonusY + 10), null, Color.White, 0f, new Vector2(0f, 0f), new Vector2(1f, 1f), SpriteEffects.None, 0f);
 			// This shows the same subtraction ini used for the time bonus.
-			spriteBatch.DrawString(Game1.fontArial, string.Concat(TIMEMIN, " - ", timePoint, " = ", TIMEMIN - timePoint), new Vector2(num + 170, num2 + 38), Color.White, 0f, Game1.fontArial.MeasureString("") / 2f, new Vector2(1f, 1f), SpriteEffects.None, 0.1f);
+			spriteBatch.DrawString(Game1.font, string.Concat(TIMEMIN, " - ", timePoint, " = ", TIMEMIN - timePoint), new Vector2(timeBonusX + 170, timeBonusY + 38), Color.White, 0f, Game1.font.MeasureString("") / 2f, new Vector2(1f, 1f), SpriteEffects.None, 0.1f);
 			if (TIMER.timeSec <= 1000)
 			{
 				if (TIMER.timeSec >= 100)
 				{
-					spriteBatch.Draw(STAGENAME.stageNomImg, new Vector2(num + 20, num2 + 40), new Rectangle(35 * (TIMER.timeSec / 100), 0, 35, 50), Color.White, 0f, new Vector2(0f, 0f), new Vector2(0.5f, 0.5f), SpriteEffects.None, 0f);
+					spriteBatch.Draw(STAGENAME.stageNomImg, new Vector2(timeBonusX + 20, timeBonusY + 40), new Rectangle(35 * (TIMER.timeSec / 100), 0, 35, 50), Color.White, 0f, new Vector2(0f, 0f), new Vector2(0.5f, 0.5f), SpriteEffects.None, 0f);
 				}
 				if (TIMER.timeSec >= 10)
 				{
-					spriteBatch.Draw(STAGENAME.stageNomImg, new Vector2(num + 35, num2 + 40), new Rectangle(35 * (TIMER.timeSec % 100 / 10), 0, 35, 50), Color.White, 0f, new Vector2(0f, 0f), new Vector2(0.5f, 0.5f), SpriteEffects.None, 0f);
+					spriteBatch.Draw(STAGENAME.stageNomImg, new Vector2(timeBonusX + 35, timeBonusY + 40), new Rectangle(35 * (TIMER.timeSec % 100 / 10), 0, 35, 50), Color.White, 0f, new Vector2(0f, 0f), new Vector2(0.5f, 0.5f), SpriteEffects.None, 0f);
 				}
-				spriteBatch.Draw(STAGENAME.stageNomImg, new Vector2(num + 50, num2 + 40), new Rectangle(35 * (TIMER.timeSec % 10), 0, 35, 50), Color.White, 0f, new Vector2(0f, 0f), new Vector2(0.5f, 0.5f), SpriteEffects.None, 0f);
-				spriteBatch.DrawString(Game1.fontArial, ".", new Vector2(num + 66, num2 + 38), Color.White, 0f, Game1.fontArial.MeasureString("") / 2f, new Vector2(1.3f, 1.3f), SpriteEffects.None, 0.1f);
-				spriteBatch.Draw(STAGENAME.stageNomImg, new Vector2(num + 70, num2 + 40), new Rectangle(35 * TIMER.timeSyousu, 0, 35, 50), Color.White, 0f, new Vector2(0f, 0f), new Vector2(0.5f, 0.5f), SpriteEffects.None, 0f);
+				spriteBatch.Draw(STAGENAME.stageNomImg, new Vector2(timeBonusX + 50, timeBonusY + 40), new Rectangle(35 * (TIMER.timeSec % 10), 0, 35, 50), Color.White, 0f, new Vector2(0f, 0f), new Vector2(0.5f, 0.5f), SpriteEffects.None, 0f);
+				spriteBatch.DrawString(Game1.font, ".", new Vector2(timeBonusX + 66, timeBonusY + 38), Color.White, 0f, Game1.font.MeasureString("") / 2f, new Vector2(1.3f, 1.3f), SpriteEffects.None, 0.1f);
+				spriteBatch.Draw(STAGENAME.stageNomImg, new Vector2(timeBonusX + 70, timeBonusY + 40), new Rectangle(35 * TIMER.timeSyousu, 0, 35, 50), Color.White, 0f, new Vector2(0f, 0f), new Vector2(0.5f, 0.5f), SpriteEffects.None, 0f);
 			}
 			// The time layout here is the same digit scheme as timeResultdraw at half scale.
-			spriteBatch.Draw(timeSpriteImg, new Vector2(num + 88, num2 + 40), null, Color.White, 0f, new Vector2(0f, 0f), new Vector2(0.5f, 0.5f), SpriteEffects.None, 0f);
-			int num3 = 530;
-			int num4 = 240;
+			spriteBatch.Draw(timeSpriteImg, new Vector2(timeBonusX + 88, timeBonusY + 40), null, Color.White, 0f, new Vector2(0f, 0f), new Vector2(0.5f, 0.5f), SpriteEffects.None, 0f);
+			int coinBonusX = 530;
+			int coinBonusY = 240;
 			// Coin counts above 1000 are not drawn.
 			if (timer.coin <= 1000)
 			{
 				if (timer.coin >= 100)
 				{
-					spriteBatch.Draw(STAGENAME.stageNomImg, new Vector2(num3 + 40, num4 + 38), new Rectangle(35 * (timer.coin / 100), 0, 35, 50), Color.White, 0f, new Vector2(0f, 0f), new Vector2(0.5f, 0.5f), SpriteEffects.None, 0f);
+					spriteBatch.Draw(STAGENAME.stageNomImg, new Vector2(coinBonusX + 40, coinBonusY + 38), new Rectangle(35 * (timer.coin / 100), 0, 35, 50), Color.White, 0f, new Vector2(0f, 0f), new Vector2(0.5f, 0.5f), SpriteEffects.None, 0f);
 				}
 				if (timer.coin >= 10)
 				{
-					spriteBatch.Draw(STAGENAME.stageNomImg, new Vector2(num3 + 55, num4 + 38), new Rectangle(35 * (timer.coin % 100 / 10), 0, 35, 50), Color.White, 0f, new Vector2(0f, 0f), new Vector2(0.5f, 0.5f), SpriteEffects.None, 0f);
+					spriteBatch.Draw(STAGENAME.stageNomImg, new Vector2(coinBonusX + 55, coinBonusY + 38), new Rectangle(35 * (timer.coin % 100 / 10), 0, 35, 50), Color.White, 0f, new Vector2(0f, 0f), new Vector2(0.5f, 0.5f), SpriteEffects.None, 0f);
 				}
-				spriteBatch.Draw(STAGENAME.stageNomImg, new Vector2(num3 + 70, num4 + 38), new Rectangle(35 * (timer.coin % 10), 0, 35, 50), Color.White, 0f, new Vector2(0f, 0f), new Vector2(0.5f, 0.5f), SpriteEffects.None, 0f);
+				spriteBatch.Draw(STAGENAME.stageNomImg, new Vector2(coinBonusX + 70, coinBonusY + 38), new Rectangle(35 * (timer.coin % 10), 0, 35, 50), Color.White, 0f, new Vector2(0f, 0f), new Vector2(0.5f, 0.5f), SpriteEffects.None, 0f);
 			}
-			spriteBatch.Draw(coinMaiImg, new Vector2(num3 + 88, num4 + 40), null, Color.White, 0f, new Vector2(0f, 0f), new Vector2(0.5f, 0.5f), SpriteEffects.None, 0f);
-			spriteBatch.Draw(coinBonusImg, new Vector2(num3 + 120, num4 + 10), null, Color.White, 0f, new Vector2(0f, 0f), new Vector2(1f, 1f), SpriteEffects.None, 0f);
-			// The factor 50 is written out here rather than read from COINMIN. If COINMIN changes,
-			// this line will no longer match coinPoint.
-			int num5 = timer.coin * 50;
-			spriteBatch.DrawString(Game1.fontArial, timer.coin + "   ×   50  =  " + num5, new Vector2(num3 + 170, num4 + 40), Color.White, 0f, Game1.fontArial.MeasureString("") / 2f, new Vector2(1f, 1f), SpriteEffects.None, 0.1f);
-			spriteBatch.Draw(PAUSE.pauseLine, new Vector2(num3 + 88, num4 + 40), null, Color.White, 0f, new Vector2(0f, 0f), new Vector2(0.5f, 0.5f), SpriteEffects.None, 0f);
-			bool flag = false;
-			if (sride > 0)
-			{
-				flag = true;
-			}
+			spriteBatch.Draw(coinMaiImg, new Vector2(coinBonusX + 88, coinBonusY + 40), null, Color.White, 0f, new Vector2(0f, 0f), new Vector2(0.5f, 0.5f), SpriteEffects.None, 0f);
+			spriteBatch.Draw(coinBonusImg, new Vector2(coinBonusX + 120, coinBonusY + 10), null, Color.White, 0f, new Vector2(0f, 0f), new Vector2(1f, 1f), SpriteEffects.None, 0f);
+			spriteBatch.DrawString(Game1.font, timer.coin + "   ×   50  =  " + coinPoint, new Vector2(coinBonusX + 170, coinBonusY + 40), Color.White, 0f, Game1.font.MeasureString("") / 2f, new Vector2(1f, 1f), SpriteEffects.None, 0.1f);
+			spriteBatch.Draw(PAUSE.pauseLine, new Vector2(coinBonusX + 88, coinBonusY + 40), null, Color.White, 0f, new Vector2(0f, 0f), new Vector2(0.5f, 0.5f), SpriteEffects.None, 0f);
 			// In this mode the slide stops at 0 rather than -20.
-			if (flag)
+			if (sride > 0)
 			{
 				sride -= 30;
 				if (sride < 0)
@@ -385,7 +370,7 @@ namespace Solronor
 					sride = 0;
 				}
 			}
-			spriteBatch.DrawString(Game1.fontArial, TIMEMIN - timePoint + " + " + num5, new Vector2(450f, 375f), Color.White, 0f, Game1.fontArial.MeasureString("") / 2f, new Vector2(1f, 1f), SpriteEffects.None, 0.1f);
+			spriteBatch.DrawString(Game1.font, TIMEMIN - timePoint + " + " + coinPoint, new Vector2(450f, 375f), Color.White, 0f, Game1.font.MeasureString("") / 2f, new Vector2(1f, 1f), SpriteEffects.None, 0.1f);
 			// The total gets up to five digits, and leading zeros are suppressed. With a time
 			// bonus of at most 10000, five digits are enough up to 1799 coins.
 			if (coinMordScore >= 10000)

@@ -265,7 +265,7 @@ namespace Solronor
             // for 120 updates.
             if (hozonCnt != 0)
             {
-                spriteBatch.DrawString(Game1.fontArial, "SAVE COMPLETED!", new Vector2(50, 700), Color.White, 0f, Game1.fontArial.MeasureString("") / 2, new Vector2(1.0f, 1.0f), SpriteEffects.None, 0.1f);
+                spriteBatch.DrawString(Game1.font, "SAVE COMPLETED!", new Vector2(50, 700), Color.White, 0f, Game1.font.MeasureString("") / 2, new Vector2(1.0f, 1.0f), SpriteEffects.None, 0.1f);
 
             }
         }

@@ -45,7 +45,7 @@ namespace Solronor
         //モードの種類
         public static int gameMode = 0;
 
-        public static SpriteFont fontArial;
+        public static SpriteFont font;
 
         public static int Scroll_Ber;
 
@@ -88,7 +88,7 @@ namespace Solronor
             BLACKOUT.Load(Content);
             // The font asset is named by this exact string, so the content item must keep that
             // name.
-            fontArial = Content.Load<SpriteFont>("MSゴシック");
+            font = Content.Load<SpriteFont>("MSゴシック");
             SE.SeLoad(Content);
         }
 

@@ -39,17 +39,17 @@ namespace Solronor
 
 
             #region 操作解説 バーの処理
-            bool flag = false;
+            bool pageChangeFlag = false;
             // KeyInput counts frames held, so == 1 acts only on the first frame of a press.
             if(KEYINPUT.RIGHT == 1)
             {
                 guidedraw+=1;
-                flag = true;
+                pageChangeFlag = true;
             }
             else if(KEYINPUT.LEFT == 1)
             {
                 guidedraw-=1;
-                flag = true;
+                pageChangeFlag = true;
             }
             if (guidedraw > GUIDE_IMG_MAX)//最大値以上
             {
@@ -61,7 +61,7 @@ namespace Solronor
             }
             // Changing the page reloads the guide content and resets its step and the three
             // guideOnlyFlag entries, so the old page's state does not carry over.
-            if(flag)
+            if(pageChangeFlag)
             {
                 TUATMOVE.guideNo =guidedraw; //EXPの表示を変えさせる
                 TUATMOVE.guideLoad(Content); //LOADしなおす

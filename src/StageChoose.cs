@@ -107,16 +107,16 @@ namespace Solronor
 
             spriteBatch.Draw(makimonoImg, new Vector2(180, 445), null, Color.White, 0f, new Vector2(0, 0), new Vector2(0.8f, 0.8f), SpriteEffects.None, 0.0f);
 
-            spriteBatch.DrawString(Game1.fontArial, "STAGE " + cursor, new Vector2(295, 490), Color.Black, 0f, Game1.fontArial.MeasureString("") / 2, new Vector2(1.0f, 1.0f), SpriteEffects.None, 0.1f);
+            spriteBatch.DrawString(Game1.font, "STAGE " + cursor, new Vector2(295, 490), Color.Black, 0f, Game1.font.MeasureString("") / 2, new Vector2(1.0f, 1.0f), SpriteEffects.None, 0.1f);
             if (Game1.gameMode == 0)
             {
-                spriteBatch.DrawString(Game1.fontArial, "ノーマルモード", new Vector2(405, 490), Color.Black, 0f, Game1.fontArial.MeasureString("") / 2, new Vector2(1.0f, 1.0f), SpriteEffects.None, 0.1f);
-                spriteBatch.DrawString(Game1.fontArial, "BEST TIME : " + a + b + c + "." + d + "秒", new Vector2(555, 490), Color.Black, 0f, Game1.fontArial.MeasureString("") / 2, new Vector2(1.0f, 1.0f), SpriteEffects.None, 0.1f);
+                spriteBatch.DrawString(Game1.font, "ノーマルモード", new Vector2(405, 490), Color.Black, 0f, Game1.font.MeasureString("") / 2, new Vector2(1.0f, 1.0f), SpriteEffects.None, 0.1f);
+                spriteBatch.DrawString(Game1.font, "BEST TIME : " + a + b + c + "." + d + "秒", new Vector2(555, 490), Color.Black, 0f, Game1.font.MeasureString("") / 2, new Vector2(1.0f, 1.0f), SpriteEffects.None, 0.1f);
             }
             if (Game1.gameMode == 1)
             {
-                spriteBatch.DrawString(Game1.fontArial, "コインモード", new Vector2(405, 490), Color.Black, 0f, Game1.fontArial.MeasureString("") / 2, new Vector2(1.0f, 1.0f), SpriteEffects.None, 0.1f);
-                spriteBatch.DrawString(Game1.fontArial, "HI SOCRE : " + SAVEDATA.coinScore[cursor] + " 点", new Vector2(550, 490), Color.Black, 0f, Game1.fontArial.MeasureString("") / 2, new Vector2(1.0f, 1.0f), SpriteEffects.None, 0.1f);
+                spriteBatch.DrawString(Game1.font, "コインモード", new Vector2(405, 490), Color.Black, 0f, Game1.font.MeasureString("") / 2, new Vector2(1.0f, 1.0f), SpriteEffects.None, 0.1f);
+                spriteBatch.DrawString(Game1.font, "HI SOCRE : " + SAVEDATA.coinScore[cursor] + " 点", new Vector2(550, 490), Color.Black, 0f, Game1.font.MeasureString("") / 2, new Vector2(1.0f, 1.0f), SpriteEffects.None, 0.1f);
             }
 
 //タブキー

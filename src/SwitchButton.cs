@@ -51,15 +51,15 @@ namespace Solronor
         /// </summary>
         public void swapBox(player PLAYER,player2 PLAYER2)
         {           
-           float a = PLAYER.PlX;
-           float b = PLAYER.PlY;
+           float tempX = PLAYER.PlX;
+           float tempY = PLAYER.PlY;
            PLAYER.PlX = PLAYER2.PlX;
            PLAYER.PlY = PLAYER2.PlY;
-           PLAYER2.PlX = a;
-           PLAYER2.PlY = b;
-           float c = PLAYER.DownSp;
+           PLAYER2.PlX = tempX;
+           PLAYER2.PlY = tempY;
+           float tempDownSp = PLAYER.DownSp;
            PLAYER.DownSp = PLAYER2.DownSp;
-           PLAYER2.DownSp = c;
+           PLAYER2.DownSp = tempDownSp;
 
            swapFlag = false;
         }

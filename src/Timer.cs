@@ -84,10 +84,10 @@ namespace Solronor
 
                 spriteBatch.Draw(NomberImg, new Vector2(130, 10), new Rectangle(20 * timeSyousu, 0, 20, 36), Color.White, 0f, new Vector2(0, 0), new Vector2(1f, 1f), SpriteEffects.None, 0.0f);
 
-                spriteBatch.DrawString(Game1.fontArial, ".", new Vector2(120, 20), Color.White, 0f, Game1.fontArial.MeasureString("") / 2, new Vector2(1.0f, 1.0f), SpriteEffects.None, 0.1f);
+                spriteBatch.DrawString(Game1.font, ".", new Vector2(120, 20), Color.White, 0f, Game1.font.MeasureString("") / 2, new Vector2(1.0f, 1.0f), SpriteEffects.None, 0.1f);
             }
             ////↑タイム算出
-            else { spriteBatch.DrawString(Game1.fontArial, "Mugen", new Vector2(920, 20), Color.White, 0f, Game1.fontArial.MeasureString("") / 2, new Vector2(1.0f, 1.0f), SpriteEffects.None, 0.1f); }
+            else { spriteBatch.DrawString(Game1.font, "Mugen", new Vector2(920, 20), Color.White, 0f, Game1.font.MeasureString("") / 2, new Vector2(1.0f, 1.0f), SpriteEffects.None, 0.1f); }
             spriteBatch.Draw(escMenu, new Vector2(180, 13), null, Color.Yellow, 0f, new Vector2(0, 0), new Vector2(1f, 1f), SpriteEffects.None, 0.0f);
 //ESCキーを押して説明
             spriteBatch.Draw(escReturn, new Vector2(180, 28), null, Color.White, 0f, new Vector2(0, 0), new Vector2(0.5f, 0.5f), SpriteEffects.None, 0.0f);
@@ -108,19 +108,18 @@ namespace Solronor
                 int score = CLEAR.TIMEMIN - ((timeSec * 10) + timeSyousu) * 10 + coin * CLEAR.COINMIN;
                 // Clamped so a long run never shows a negative score.
                 if (score < 0) score = 0;
-                spriteBatch.DrawString(Game1.fontArial, "SCORE : " + score, new Vector2(590, 20), Color.White, 0f, Game1.fontArial.MeasureString("") / 2, new Vector2(1.2f, 1.2f), SpriteEffects.None, 0.1f);
-                int chipWidth = 750;
-                spriteBatch.Draw(STAGE.mapchip[13], new Vector2(chipWidth + 10, 14), null, Color.White, 0f, new Vector2(0, 0), new Vector2(1.3f, 1.3f), SpriteEffects.None, 0.0f);
-                spriteBatch.DrawString(Game1.fontArial, "×", new Vector2(chipWidth + 50, 20), Color.White, 0f, Game1.fontArial.MeasureString("") / 2, new Vector2(1.2f, 1.2f), SpriteEffects.None, 0.1f);
+                spriteBatch.DrawString(Game1.font, "SCORE : " + score, new Vector2(590, 20), Color.White, 0f, Game1.font.MeasureString("") / 2, new Vector2(1.2f, 1.2f), SpriteEffects.None, 0.1f);
+                int coinX = 750;
+                spriteBatch.Draw(STAGE.mapchip[13], new Vector2(coinX + 10, 14), null, Color.White, 0f, new Vector2(0, 0), new Vector2(1.3f, 1.3f), SpriteEffects.None, 0.0f);
+                spriteBatch.DrawString(Game1.font, "×", new Vector2(coinX + 50, 20), Color.White, 0f, Game1.font.MeasureString("") / 2, new Vector2(1.2f, 1.2f), SpriteEffects.None, 0.1f);
                 // Coins are drawn as three glyphs (hundreds, tens, ones), each a 35 by 50 cell
                 // scaled by half. For example, 47 coins draws 0, 4, 7.
-                spriteBatch.Draw(STAGENAME.stageNomImg, new Vector2(chipWidth + 70, 20), new Rectangle(35 * (coin / 100), 0, 35, 50), Color.White, 0f, new Vector2(0, 0), new Vector2(0.5f, 0.5f), SpriteEffects.None, 0.0f);
+                spriteBatch.Draw(STAGENAME.stageNomImg, new Vector2(coinX + 70, 20), new Rectangle(35 * (coin / 100), 0, 35, 50), Color.White, 0f, new Vector2(0, 0), new Vector2(0.5f, 0.5f), SpriteEffects.None, 0.0f);
 
 
-                int tensaiNum = (coin % 100) / 10;
-                spriteBatch.Draw(STAGENAME.stageNomImg, new Vector2(chipWidth + 85, 20), new Rectangle(35 * tensaiNum, 0, 35, 50), Color.White, 0f, new Vector2(0, 0), new Vector2(0.5f, 0.5f), SpriteEffects.None, 0.0f);
+                spriteBatch.Draw(STAGENAME.stageNomImg, new Vector2(coinX + 85, 20), new Rectangle(35 * (coin % 100 / 10), 0, 35, 50), Color.White, 0f, new Vector2(0, 0), new Vector2(0.5f, 0.5f), SpriteEffects.None, 0.0f);
 
-                spriteBatch.Draw(STAGENAME.stageNomImg, new Vector2(chipWidth + 100, 20), new Rectangle(35 * (coin % 10), 0, 35, 50), Color.White, 0f, new Vector2(0, 0), new Vector2(0.5f, 0.5f), SpriteEffects.None, 0.0f);
+                spriteBatch.Draw(STAGENAME.stageNomImg, new Vector2(coinX + 100, 20), new Rectangle(35 * (coin % 10), 0, 35, 50), Color.White, 0f, new Vector2(0, 0), new Vector2(0.5f, 0.5f), SpriteEffects.None, 0.0f);
 
             }
         }
